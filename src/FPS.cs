@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Sets the frame-rate cap and writes fixed text to the label; no rate is measured.
+/// Sets the frame-rate cap and shows in the label the frames per second, averaged over each
+/// updateInterval.
 /// </summary>
 public class FPS : MonoBehaviour {
 
@@ -16,13 +17,21 @@ public class FPS : MonoBehaviour {
         // Caps rendering at 60 frames per second for the whole app.
         Application.targetFrameRate = 60;
         timeleft = updateInterval;
-        FPS_Text.text = "Robin 1";
         Debug.Log("FPS called 1");
 	}
 	
 	// Update is called once per frame
 	void Update () {
-        FPS_Text.text = "Robin2";
-        Debug.Log("FPS called 2");
+        // Real frame time, so that a paused game still shows its rate.
+        timeleft -= Time.unscaledDeltaTime;
+        accum += 1f / Time.unscaledDeltaTime;
+        ++frames;
+        if (timeleft <= 0)
+        {
+            FPS_Text.text = (accum / frames).ToString("F0");
+            timeleft = updateInterval;
+            accum = 0;
+            frames = 0;
+        }
 	}
 }

@@ -71,6 +71,8 @@ public class GV:Singleton<GV>
     public enum LifeBonusType
     {
         Five,
+        FIVE = Five,
+        TWO = Five,
         TEN,
         TWENTYFIVE,
         FIFTY,

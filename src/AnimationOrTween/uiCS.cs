@@ -4,7 +4,6 @@
  * handlers.
  */
 using UnityEngine;
-using UnityEngine.SocialPlatforms;
 
 public enum AndroidDialogResult
 {
