@@ -1,6 +1,8 @@
-// Stand-in for NGUI's UICamera, written for this project: it keeps the last touch position and
-// sends the touch events to the object under the finger. Press, Drag and Release are the host's
-// side, with which the start and the tests touch the screen.
+// Stand-in for NGUI's UICamera, written for this project: it keeps the last touch position and,
+// in its Update, sends the touch events to the object under the finger. Press, Drag and Release
+// are the host's side, with which the start and the tests touch the screen.
+using System;
+using System.Collections.Generic;
 using UnityEngine;
 
 public class UICamera : MonoBehaviour
@@ -12,6 +14,18 @@ public class UICamera : MonoBehaviour
 
 	static GameObject pressed;
 	static bool dragging;
+	static readonly List<Action> touches = new List<Action>();
+
+	/// <summary>
+	/// Delivers the touches of this frame, after every new script has started.
+	/// </summary>
+	void Update()
+	{
+		Action[] due = touches.ToArray();
+		touches.Clear();
+		foreach (Action touch in due)
+			touch();
+	}
 
 	/// <summary>
 	/// The screen pixel of a world point, as the scripts map the screen: x = (px / (width / 2) - 1)
@@ -30,7 +44,19 @@ public class UICamera : MonoBehaviour
 	/// <summary>
 	/// A finger goes down: OnPress(true) to the frontmost object whose collider holds the point.
 	/// </summary>
-	public static void Press(Vector2 pixel)
+	public static void Press(Vector2 pixel) { touches.Add(() => Down(pixel)); }
+
+	/// <summary>
+	/// The finger moves: OnDragStart once, then OnDrag with the move, to the pressed object.
+	/// </summary>
+	public static void Drag(Vector2 pixel) { touches.Add(() => Move(pixel)); }
+
+	/// <summary>
+	/// The finger lifts: OnDragEnd after a drag, OnPress(false), and OnClick when it did not drag.
+	/// </summary>
+	public static void Release() { touches.Add(Up); }
+
+	static void Down(Vector2 pixel)
 	{
 		lastTouchPosition = pixel;
 		dragging = false;
@@ -53,10 +79,7 @@ public class UICamera : MonoBehaviour
 			pressed.SendMessage("OnPress", true);
 	}
 
-	/// <summary>
-	/// The finger moves: OnDragStart once, then OnDrag with the move, to the pressed object.
-	/// </summary>
-	public static void Drag(Vector2 pixel)
+	static void Move(Vector2 pixel)
 	{
 		Vector2 delta = pixel - lastTouchPosition;
 		lastTouchPosition = pixel;
@@ -71,10 +94,7 @@ public class UICamera : MonoBehaviour
 			pressed.SendMessage("OnDrag", delta);
 	}
 
-	/// <summary>
-	/// The finger lifts: OnDragEnd after a drag, OnPress(false), and OnClick when it did not drag.
-	/// </summary>
-	public static void Release()
+	static void Up()
 	{
 		GameObject target = pressed;
 		pressed = null;
