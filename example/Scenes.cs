@@ -14,8 +14,11 @@ public static class Scenes
 		Engine.RegisterScene("advanceScene", Advance);
 	}
 
+	// Each scene starts with what all scenes have, so that the camera's touches reach the scripts
+	// before their Update in the same frame.
 	static void Menu()
 	{
+		Common();
 		MenuController menu = new GameObject("MenuController").AddComponent<MenuController>();
 		menu.Chocli = Sprite(new GameObject("Chocli"), 0, 1.3f, "Chocli", 1);
 		// The first page waits off screen on the left, the mode page and the starting panel on the right.
@@ -29,11 +32,11 @@ public static class Scenes
 		menu.starting = Sprite(new GameObject("starting"), 1.25f, 0, "starting", 2);
 		Fill(menu);
 		new GameObject("Leaderboards").AddComponent<showLeads>();
-		Common();
 	}
 
 	static void Classic()
 	{
+		GameObject marker = Common();
 		mainController game = new GameObject("mainController").AddComponent<mainController>();
 		GameObject[] ants = new GameObject[8];
 		for (int i = 0; i < 8; i++)
@@ -45,12 +48,13 @@ public static class Scenes
 		game.ant8.GetComponent<BigAntMovement>().ant0 = ants[0];
 		game.ant8.GetComponent<BigAntMovement>().ant5 = ants[5];
 		game.LifeBonus = Bonus<LifeBonus>();
-		game.transs = Common();
+		game.transs = marker;
 		Fill(game);
 	}
 
 	static void Kids()
 	{
+		Common();
 		KidsController game = new GameObject("KidsController").AddComponent<KidsController>();
 		game.ant0 = Creature<KidsAntBee>("ants0_", 0.1f);
 		game.ant1 = Creature<KidsAntBee>("ants1_", 0.1f);
@@ -58,12 +62,12 @@ public static class Scenes
 		game.ant7 = Creature<KidsAntBee>("ants7_", 0.1f);
 		game.bee = Creature<KidsAntBee>("bee_", 0.1f);
 		game.LifeBonus = Bonus<LifeBonus>();
-		Common();
 		Fill(game);
 	}
 
 	static void Advance()
 	{
+		GameObject marker = Common();
 		AdvanceController game = new GameObject("AdvanceController").AddComponent<AdvanceController>();
 		GameObject[] ants = new GameObject[8];
 		for (int i = 0; i < 8; i++)
@@ -73,7 +77,7 @@ public static class Scenes
 		game.bee = Creature<AdvanceAntBee>("bee_", 0.1f);
 		game.LifeBonus = Bonus<LifeBonus_Centre>();
 		game.Fruit_Centre = Sprite(new GameObject("Fruit_Centre"), 0, -2, "Fruit_Centre", 0);
-		game.transs = Common();
+		game.transs = marker;
 		Fill(game);
 	}
 

@@ -146,7 +146,7 @@ public class LeanTween : MonoBehaviour
 				if (tween.onComplete != null)
 				{
 					try { tween.onComplete(); }
-					catch (Exception e) { Debug.Log("Exception: " + e.GetType().Name + ": " + e.Message); }
+					catch (Exception e) { Debug.LogException(e); }
 				}
 			}
 		}

@@ -389,7 +389,7 @@ namespace UnityEngine
 	{
 		public static void Log(object message) { Console.WriteLine(message); }
 
-		internal static void LogException(Exception e) { Console.WriteLine("Exception: " + e.GetType().Name + ": " + e.Message); }
+		public static void LogException(Exception e) { Console.WriteLine("Exception: " + e.GetType().Name + ": " + e.Message); }
 	}
 
 	public static class Handheld
