@@ -61,7 +61,8 @@ public abstract class Play : IDisposable
 	}
 
 	/// <summary>
-	/// The ants and bees on screen that are not squashed.
+	/// The ants and bees that are not squashed, on screen below the height that the swipe marker
+	/// reaches; one still at the origin has not been placed by its Start yet.
 	/// </summary>
 	protected static List<GameObject> Living(bool bees)
 	{
@@ -69,7 +70,7 @@ public abstract class Play : IDisposable
 		{
 			UISpriteAnimation a = go.GetComponent<UISpriteAnimation>();
 			Vector3 p = go.transform.position;
-			return a != null && a.framesPerSecond != 0 && (a.namePrefix == "bee_") == bees && Math.Abs(p.x) < 0.55f && Math.Abs(p.y) < 0.9f;
+			return a != null && a.framesPerSecond != 0 && (a.namePrefix == "bee_") == bees && Math.Abs(p.x) < 0.55f && Math.Abs(p.y) < 0.74f && p != Vector3.zero;
 		}).ToList();
 	}
 
@@ -84,14 +85,15 @@ public abstract class Play : IDisposable
 	}
 
 	/// <summary>
-	/// Taps, ten times a second, a living ant that has no bee near it, until the condition holds.
+	/// Taps the lowest living ant that has no bee near it, or waits a tenth of a second, until the
+	/// condition holds.
 	/// </summary>
 	protected static void Squash(Func<bool> until, float seconds)
 	{
-		for (int i = 0; i < seconds * 10 && !until(); i++)
+		for (float end = Time.realtimeSinceStartup + seconds; Time.realtimeSinceStartup < end && !until();)
 		{
 			List<GameObject> bees = Living(true);
-			GameObject ant = Living(false).FirstOrDefault(a => bees.All(b => (b.transform.position - a.transform.position).magnitude > 0.2f));
+			GameObject ant = Living(false).OrderBy(a => a.transform.position.y).FirstOrDefault(a => bees.All(b => (b.transform.position - a.transform.position).magnitude > 0.12f));
 			if (ant != null)
 				Tap(ant);
 			else

@@ -93,7 +93,7 @@ namespace UnityEngine
 			frame++;
 			Time.unscaledDeltaTime = FrameTime;
 			Time.deltaTime = FrameTime * Time.timeScale;
-			Time.time += Time.deltaTime;
+			Time.scaledTime += Time.deltaTime;
 			Time.realtimeSinceStartup += FrameTime;
 
 			foreach (MonoBehaviour script in Scripts())
@@ -107,14 +107,14 @@ namespace UnityEngine
 				if (script.started && script.gameObject.active && !script.destroyed)
 					script.Call("Update");
 			foreach (Invocation call in invokes.ToArray())
-				if (call.frame < frame && Time.time + 1e-6 >= call.due)
+				if (call.frame < frame && Time.scaledTime >= call.due)
 				{
 					invokes.Remove(call);
 					if (!call.target.destroyed)
 						call.target.Call(call.method);
 				}
 			foreach (Coroutine c in routines.ToArray())
-				if (c.lastFrame < frame && Time.time + 1e-6 >= c.wakeTime)
+				if (c.lastFrame < frame && Time.scaledTime >= c.wakeTime)
 				{
 					routines.Remove(c);
 					Resume(c);
@@ -144,7 +144,7 @@ namespace UnityEngine
 			quitRequested = false;
 			frame = 0;
 			Time.timeScale = 1;
-			Time.time = 0;
+			Time.scaledTime = 0;
 			Time.realtimeSinceStartup = 0;
 			PlayerPrefs.Clear();
 		}
@@ -181,7 +181,7 @@ namespace UnityEngine
 
 		internal static void AddInvoke(MonoBehaviour target, string method, float delay)
 		{
-			invokes.Add(new Invocation { target = target, method = method, due = Time.time + delay, frame = frame });
+			invokes.Add(new Invocation { target = target, method = method, due = Time.scaledTime + delay, frame = frame });
 		}
 
 		/// <summary>
@@ -205,7 +205,7 @@ namespace UnityEngine
 			if (!more)
 				return;
 			WaitForSeconds wait = c.routine.Current as WaitForSeconds;
-			c.wakeTime = Time.time + (wait != null ? wait.seconds : 0);
+			c.wakeTime = Time.scaledTime + (wait != null ? wait.seconds : 0);
 			c.lastFrame = frame;
 			routines.Add(c);
 		}
@@ -241,7 +241,7 @@ namespace UnityEngine
 		static void CheckTriggers()
 		{
 			List<Collider> colliders = SceneColliders();
-			var now = new HashSet<KeyValuePair<Collider, Collider>>();
+			var now = new List<KeyValuePair<Collider, Collider>>();
 			for (int i = 0; i < colliders.Count; i++)
 				for (int j = i + 1; j < colliders.Count; j++)
 					if (colliders[i].Overlaps(colliders[j]))
@@ -294,9 +294,8 @@ namespace UnityEngine
 		public static float deltaTime { get; internal set; }
 		public static float unscaledDeltaTime { get; internal set; }
 		public static float realtimeSinceStartup { get; internal set; }
-		public static float time { get { return (float)scaledTime; } internal set { scaledTime = value; } }
-		// Kept in double, so that many small steps add up without drift.
-		static double scaledTime;
+		// The game time, kept in double so that many small steps add up without drift.
+		internal static double scaledTime;
 	}
 
 	public enum KeyCode { Escape }
