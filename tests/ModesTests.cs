@@ -1,0 +1,157 @@
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class ModesTests : Play
+{
+	[Fact]
+	public void KidsScoresSquashedAntsAndEndsOnABee()
+	{
+		Open("kids");
+		Squash(() => gv.score > 0, 10);
+		Assert.Equal("1", Sprite(Find("unitDIgit")));
+		Squash(() => Living(true).Count > 0, 60);
+		int score = gv.score;
+		Tap(Living(true)[0]);
+		Assert.Equal(0, Time.timeScale);
+		Do("wait 7");
+		Assert.Equal("levelScene", Application.loadedLevelName);
+		Assert.Equal(score, PlayerPrefs.GetInt("kids_hscore", 0));
+	}
+
+	[Fact]
+	public void KidsLevelUpAfterThirtyAntsShowsAdThenBannerWithGamePaused()
+	{
+		Open("kids");
+		var ants = new HashSet<GameObject>();
+		Squash(() =>
+		{
+			ants.UnionWith(Engine.SceneObjects().Where(go => go.GetComponent<UISpriteAnimation>() != null && go.GetComponent<UISpriteAnimation>().namePrefix != "bee_"));
+			return gv.level == 2;
+		}, 120);
+		Assert.Equal(30, ants.Count);
+		Assert.Equal("2", Find("level").GetComponent<UILabel>().text);
+		Do("wait 0.05");
+		Assert.Contains("AdMob: an interstitial ad shows", Output);
+		Assert.Equal(0, Time.timeScale);
+		Do("wait 2.4");
+		Assert.Equal(0f, Find("levelUp").transform.position.x, 2);
+		Assert.Equal(0, Time.timeScale);
+		Do("wait 2.6");
+		Assert.Equal(-1.25f, Find("levelUp").transform.position.x, 2);
+		Assert.Equal(1, Time.timeScale);
+	}
+
+	[Fact]
+	public void AdvanceCreaturesComeFromTheCircleToTheCentreAndLevelUpAfterFortyAnts()
+	{
+		Open("advance");
+		WaitFor(() => Engine.SceneObjects().Any(go => go.name.StartsWith("ant") && go.transform.position != Vector3.zero), 2);
+		GameObject first = Engine.SceneObjects().First(go => go.name.StartsWith("ant") && go.transform.position != Vector3.zero);
+		Assert.InRange(first.transform.position.magnitude, 1.1f, 1.2001f);
+		var ants = new HashSet<GameObject>();
+		Squash(() =>
+		{
+			ants.UnionWith(Engine.SceneObjects().Where(go => go.GetComponent<UISpriteAnimation>() != null));
+			return gv.level == 2;
+		}, 120);
+		Assert.Equal(40, ants.Count);
+		Assert.True(gv.score >= 30);
+		Do("wait 5");
+		WaitFor(() => gv.chances < 3, 10);
+		Assert.Contains("Handheld: vibrate", Output);
+	}
+
+	[Fact]
+	public void BonusCaughtInPlayPaysItsAmount()
+	{
+		Open("kids");
+		Squash(() => Engine.SceneObjects().Any(go => go.name.StartsWith("LifeBonus") && go.transform.position.y < 0.7f), 240);
+		GameObject bonus = Engine.SceneObjects().First(go => go.name.StartsWith("LifeBonus"));
+		int score = gv.score, chances = gv.chances;
+		Tap(bonus);
+		Do("wait 0.1");
+		Assert.True(gv.score > score || gv.chances > chances);
+		Assert.False(gv.BonusOrChanceInProgress);
+		Do("wait 2");
+		Assert.True(bonus == null);
+	}
+
+	public static IEnumerable<object[]> Bonuses()
+	{
+		foreach (string scene in new[] { "classicScene", "advanceScene" })
+		{
+			yield return new object[] { scene, GV.LifeBonusType.Five, "b5", 5 };
+			yield return new object[] { scene, GV.LifeBonusType.TEN, "b10", 10 };
+			yield return new object[] { scene, GV.LifeBonusType.TWENTYFIVE, "b25", 25 };
+			yield return new object[] { scene, GV.LifeBonusType.FIFTY, "b50", 50 };
+			yield return new object[] { scene, GV.LifeBonusType.HUNDRED, "b100", 100 };
+			yield return new object[] { scene, GV.LifeBonusType.LIFE, "live1", 0 };
+		}
+	}
+
+	[Theory]
+	[MemberData(nameof(Bonuses))]
+	public void BonusPaysOnceOfEachKind(string scene, GV.LifeBonusType kind, string sprite, int points)
+	{
+		GameObject bonus = Bonus(scene, kind);
+		Assert.Equal(sprite, Sprite(bonus));
+		Vector3 at = bonus.transform.position;
+		Tap(bonus);
+		Do(string.Format(System.Globalization.CultureInfo.InvariantCulture, "tap {0} {1}", at.x, at.y), "wait 0.5");
+		Assert.Equal(points, gv.score);
+		Assert.Equal(points == 0 ? 4 : 3, gv.chances);
+	}
+
+	[Fact]
+	public void MissedBonusGoesAwayAndFreesTheNextOne()
+	{
+		GameObject bonus = Bonus("classicScene", GV.LifeBonusType.TEN);
+		WaitFor(() => !gv.BonusOrChanceInProgress, 6);
+		Assert.Equal(2000f, bonus.transform.position.x);
+		Do("wait 2");
+		Assert.True(bonus == null);
+		Assert.Equal(0, gv.score);
+	}
+
+	/// <summary>
+	/// A bonus item of the kind, made as the scene's controller makes one, once it can be tapped.
+	/// </summary>
+	static GameObject Bonus(string scene, GV.LifeBonusType kind)
+	{
+		Engine.LoadScene(scene);
+		Do("wait 0.1");
+		gv.cuurentLifeBonusType = kind;
+		gv.BonusOrChanceInProgress = true;
+		gv.__ax = 0.3f;
+		gv.__ay = 0.5f;
+		GameObject prefab = scene == "classicScene" ? Find("mainController").GetComponent<mainController>().LifeBonus : Find("AdvanceController").GetComponent<AdvanceController>().LifeBonus;
+		GameObject bonus = (GameObject)Object.Instantiate(prefab, Vector3.zero, Quaternion.identity);
+		Do("wait 0.1");
+		WaitFor(() => bonus.transform.position.y < 0.7f, 3);
+		return bonus;
+	}
+
+	[Theory]
+	[InlineData("classic")]
+	[InlineData("kids")]
+	[InlineData("advance")]
+	public void ScoreDigitsShowTheScoreAndTheHighScoreIsKeptPerMode(string mode)
+	{
+		Engine.LoadScene(mode + "Scene");
+		Do("wait 0.1");
+		string[] digits = { "thousandthDIgit", "hundredthDIgit", "tenthDIgit", "unitDIgit" };
+		foreach (string shown in new[] { "0", "7", "45", "999", "1234", "7" })
+		{
+			gv.score = int.Parse(shown);
+			gv.updateScore = true;
+			Do("wait 0.02");
+			string[] active = digits.Skip(4 - shown.Length).ToArray();
+			Assert.All(digits.Except(active), d => Assert.Null(Find(d)));
+			Assert.Equal(shown.Select(c => c.ToString()), active.Select(d => Sprite(Find(d))));
+		}
+		Assert.Equal(1234, PlayerPrefs.GetInt(mode + "_hscore", 0));
+		Assert.Equal(0, PlayerPrefs.GetInt((mode == "kids" ? "classic" : "kids") + "_hscore", 0));
+	}
+}
