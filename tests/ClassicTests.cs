@@ -19,6 +19,7 @@ public class ClassicTests : Play
 		Do("wait 2.3");
 		Assert.Equal(0, Time.timeScale);
 		Assert.Equal(0f, Find("gameOverr").transform.position.x, 1);
+		Assert.Equal(1.25f, Find("levelUp").transform.position.x);
 		Assert.Equal("_" + score % 10, Sprite(Find("unitDIgitY")));
 		Assert.Equal("_" + score % 10, Sprite(Find("unitDIgitH")));
 		Do("wait 4.5");

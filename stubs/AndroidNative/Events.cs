@@ -6,13 +6,11 @@ using UnityEngine;
 
 public class CEvent
 {
-	public string name;
 	public object data;
 	public EventDispatcher dispatcher;
 
-	public CEvent(string name, object data, EventDispatcher dispatcher)
+	public CEvent(object data, EventDispatcher dispatcher)
 	{
-		this.name = name;
 		this.data = data;
 		this.dispatcher = dispatcher;
 	}
@@ -42,7 +40,7 @@ public class EventDispatcher : MonoBehaviour
 			if (l.Value is EventHandlerFunction)
 				((EventHandlerFunction)l.Value)();
 			else
-				((DataEventHandlerFunction)l.Value)(new CEvent(eventName, data, this));
+				((DataEventHandlerFunction)l.Value)(new CEvent(data, this));
 		}
 	}
 }

@@ -37,7 +37,6 @@ namespace UnityEngine
 			public int frame;
 		}
 
-		public static int frameCount { get { return frame; } }
 		public static string loadedScene { get { return sceneName; } }
 		public static bool quitRequested { get; internal set; }
 
