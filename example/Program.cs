@@ -35,7 +35,7 @@ public static class Program
 		switch (w[0] + "/" + (w.Length - 1))
 		{
 			case "look/0":
-				Console.WriteLine("scene " + Engine.loadedScene + ", time scale " + Time.timeScale);
+				Console.WriteLine("scene " + Application.loadedLevelName + ", time scale " + Time.timeScale);
 				foreach (GameObject go in Engine.SceneObjects())
 				{
 					UISprite sprite = go.GetComponent<UISprite>();

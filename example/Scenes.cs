@@ -93,7 +93,7 @@ public static class Scenes
 		camera.AddComponent<UICamera>();
 		FPS fps = new GameObject("FPS").AddComponent<FPS>();
 		fps.FPS_Text = fps.gameObject.AddComponent<UILabel>();
-		if (Engine.loadedScene == "levelScene")
+		if (Application.loadedLevelName == "levelScene")
 			return null;
 
 		GameObject marker = Sprite(new GameObject("Sprite_Trans"), 2000, 0, "Sprite_Trans", 0);

@@ -10,6 +10,7 @@ using System;
 
 public class showAds : MonoBehaviour {
 	public Camera cam;
+	// Shared: the ad controller outlives the scene and calls back the first instance that listened.
 	private static bool gameOverType;
 	private string rateText = "If you enjoy playing Xmas Smashing, please take a moment to rate it. Thank you for your support!";
 	private string rateUrl ="market://details?id=com.weldavex.xmassmashing";

@@ -23,9 +23,8 @@ namespace UnityEngine
 		static readonly List<Invocation> invokes = new List<Invocation>();
 		static readonly HashSet<KeyValuePair<Collider, Collider>> touching = new HashSet<KeyValuePair<Collider, Collider>>();
 		static readonly HashSet<KeyCode> keys = new HashSet<KeyCode>();
-		static string sceneName = "";
+		internal static string sceneName = "";
 		static string pendingScene;
-		static long serials;
 		static int frame;
 		static bool makingPrefab;
 
@@ -37,7 +36,6 @@ namespace UnityEngine
 			public int frame;
 		}
 
-		public static string loadedScene { get { return sceneName; } }
 		public static bool quitRequested { get; internal set; }
 
 		public static void RegisterScene(string name, Action build) { builders[name] = build; }
@@ -150,11 +148,8 @@ namespace UnityEngine
 
 		internal static void AddToScene(GameObject go)
 		{
-			go.serial = ++serials;
-			if (makingPrefab)
-				return;
-			go.inScene = true;
-			scene.Add(go);
+			if (!makingPrefab)
+				scene.Add(go);
 		}
 
 		internal static IEnumerable<GameObject> LiveObjects()
@@ -314,7 +309,7 @@ namespace UnityEngine
 	{
 		public static int targetFrameRate;
 
-		public static string loadedLevelName { get { return Engine.loadedScene; } }
+		public static string loadedLevelName { get { return Engine.sceneName; } }
 
 		/// <summary>
 		/// Loads the registered scene at the end of this frame.
