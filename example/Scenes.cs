@@ -38,15 +38,10 @@ public static class Scenes
 	{
 		GameObject marker = Common();
 		mainController game = new GameObject("mainController").AddComponent<mainController>();
-		GameObject[] ants = new GameObject[8];
-		for (int i = 0; i < 8; i++)
-			ants[i] = Creature<antAndBeeController>("ants" + i + "_", 0.1f);
-		game.ant0 = ants[0]; game.ant1 = ants[1]; game.ant2 = ants[2]; game.ant3 = ants[3];
-		game.ant4 = ants[4]; game.ant5 = ants[5]; game.ant6 = ants[6]; game.ant7 = ants[7];
-		game.bee = Creature<antAndBeeController>("bee_", 0.1f);
+		Creatures<antAndBeeController>(game);
 		game.ant8 = Creature<BigAntMovement>("ants8_", 0.25f);
-		game.ant8.GetComponent<BigAntMovement>().ant0 = ants[0];
-		game.ant8.GetComponent<BigAntMovement>().ant5 = ants[5];
+		game.ant8.GetComponent<BigAntMovement>().ant0 = game.ant0;
+		game.ant8.GetComponent<BigAntMovement>().ant5 = game.ant5;
 		game.LifeBonus = Bonus<LifeBonus>();
 		game.transs = marker;
 		Fill(game);
@@ -56,11 +51,7 @@ public static class Scenes
 	{
 		Common();
 		KidsController game = new GameObject("KidsController").AddComponent<KidsController>();
-		game.ant0 = Creature<KidsAntBee>("ants0_", 0.1f);
-		game.ant1 = Creature<KidsAntBee>("ants1_", 0.1f);
-		game.ant5 = Creature<KidsAntBee>("ants5_", 0.1f);
-		game.ant7 = Creature<KidsAntBee>("ants7_", 0.1f);
-		game.bee = Creature<KidsAntBee>("bee_", 0.1f);
+		Creatures<KidsAntBee>(game);
 		game.LifeBonus = Bonus<LifeBonus>();
 		Fill(game);
 	}
@@ -69,12 +60,7 @@ public static class Scenes
 	{
 		GameObject marker = Common();
 		AdvanceController game = new GameObject("AdvanceController").AddComponent<AdvanceController>();
-		GameObject[] ants = new GameObject[8];
-		for (int i = 0; i < 8; i++)
-			ants[i] = Creature<AdvanceAntBee>("ants" + i + "_", 0.1f);
-		game.ant0 = ants[0]; game.ant1 = ants[1]; game.ant2 = ants[2]; game.ant3 = ants[3];
-		game.ant4 = ants[4]; game.ant5 = ants[5]; game.ant6 = ants[6]; game.ant7 = ants[7];
-		game.bee = Creature<AdvanceAntBee>("bee_", 0.1f);
+		Creatures<AdvanceAntBee>(game);
 		game.LifeBonus = Bonus<LifeBonus_Centre>();
 		game.Fruit_Centre = Sprite(new GameObject("Fruit_Centre"), 0, -2, "Fruit_Centre", 0);
 		game.transs = marker;
@@ -120,6 +106,17 @@ public static class Scenes
 		go.AddComponent<Collider>().size = name.StartsWith("Header") ? new Vector3(0.12f, 0.12f, 0) : new Vector3(0.5f, 0.2f, 0);
 		Fill(go.AddComponent<T>());
 		return go;
+	}
+
+	/// <summary>
+	/// Sets the controller's fields ant0 to ant7 and bee, those it has, to templates that carry the
+	/// mode's script.
+	/// </summary>
+	static void Creatures<T>(MonoBehaviour game) where T : MonoBehaviour, new()
+	{
+		foreach (FieldInfo field in game.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
+			if (field.Name == "bee" || field.Name.Length == 4 && field.Name.StartsWith("ant") && field.Name[3] < '8')
+				field.SetValue(game, Creature<T>(field.Name == "bee" ? "bee_" : "ants" + field.Name[3] + "_", 0.1f));
 	}
 
 	/// <summary>
