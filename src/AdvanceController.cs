@@ -46,6 +46,7 @@ public class AdvanceController : MonoBehaviour {
 		
 		Singleton<GV>.Instance.score = 0;
 		Singleton<GV>.Instance.gameOver = false;
+		Singleton<GV>.Instance.BonusOrChanceInProgress = false;
 		Singleton<GV>.Instance.showadsLevelUp = false;
 		Singleton<GV>.Instance.showads = false;
 		

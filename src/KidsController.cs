@@ -80,6 +80,7 @@ public class KidsController : MonoBehaviour {
         Singleton<GV>.Instance.chances = 3;
         Singleton<GV>.Instance.score = 0;
         Singleton<GV>.Instance.gameOver= false;
+        Singleton<GV>.Instance.BonusOrChanceInProgress = false;
 
         Singleton<GV>.Instance.showadsLevelUp  = false;
         Singleton<GV>.Instance.showads = false;

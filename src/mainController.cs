@@ -32,6 +32,7 @@ public class mainController : MonoBehaviour {
 		Singleton<GV>.Instance.chances=3;
 		Singleton<GV>.Instance.score=0;
 		Singleton<GV>.Instance.BigAntInProgress=false;
+		Singleton<GV>.Instance.BonusOrChanceInProgress=false;
 		Singleton<GV>.Instance.gameOver=false;
 		Singleton<GV>.Instance.initiateNextMove=false;
 		Singleton<GV>.Instance.showadsLevelUp=false;

@@ -67,7 +67,36 @@ public class ModesTests : Play
 	public void BonusCaughtInPlayPaysItsAmount()
 	{
 		Open("kids");
-		Squash(() => Engine.SceneObjects().Any(go => go.name.StartsWith("LifeBonus") && go.transform.position.y < 0.7f), 240);
+		CatchBonus();
+	}
+
+	[Fact]
+	public void GameEndingWhileABonusFallsLeavesBonusesToTheNextGame()
+	{
+		Open("kids");
+		Squash(() => BonusFalling() && Living(true).Count > 0, 240);
+		Tap(Living(true)[0]);
+		Do("wait 7");
+		Assert.Equal("levelScene", Application.loadedLevelName);
+		Assert.True(gv.BonusOrChanceInProgress);
+		Open("kids");
+		CatchBonus();
+	}
+
+	/// <summary>
+	/// A bonus item is on screen, placed by its Start and falling.
+	/// </summary>
+	static bool BonusFalling()
+	{
+		return Engine.SceneObjects().Any(go => go.name.StartsWith("LifeBonus") && go.transform.position.y < 0.7f && go.transform.position != Vector3.zero);
+	}
+
+	/// <summary>
+	/// Squashes ants until the controller spawns a bonus item, then taps it; it pays and goes away.
+	/// </summary>
+	static void CatchBonus()
+	{
+		Squash(() => BonusFalling(), 240);
 		GameObject bonus = Engine.SceneObjects().First(go => go.name.StartsWith("LifeBonus"));
 		int score = gv.score, chances = gv.chances;
 		Tap(bonus);
