@@ -399,8 +399,10 @@ public class AdvanceController : MonoBehaviour {
 		hundredthDIgit.SetActive(true);
 		thousandthDIgit.SetActive(true);
 		// Passing 3 and 0 here assumes no life or score has changed during the 3.4 second intro.
+		// Both calls lower the ant count, which is reset after them, before the first ant comes.
 		DisplayChances(3);
 		DisplayScores(0);
+		totalAntsOnScreen = 0;
 	}
 	
 	#endregion
@@ -415,7 +417,7 @@ public class AdvanceController : MonoBehaviour {
 	
 	/// <summary>
 	/// Waits, then spawns at most one ant and schedules the next call. When the screen already
-	/// holds possibleAnts or more, nothing is rescheduled, so spawning stops for good.
+	/// holds possibleAnts or more, no ant is spawned this time.
 	/// </summary>
 	private IEnumerator CreateAnt()
 	{
@@ -455,9 +457,8 @@ public class AdvanceController : MonoBehaviour {
 			{
 				InstantiateLifeOrBonus();
 			}
-			
-			Startgame();
 		}
+		Startgame();
 	}
 	
 	/// <summary>

@@ -449,10 +449,11 @@ public class KidsController : MonoBehaviour {
         hundredthDIgit.SetActive(true);
         thousandthDIgit.SetActive(true);
         
-        // This also lowers totalAntsOnScreen twice, once through DisplayChances and once through
-        // DisplayScores.
+        // These lower totalAntsOnScreen twice, once through DisplayChances and once through
+        // DisplayScores, so it is reset after them, before the first creature comes.
         DisplayChances(3);
         DisplayScores(0);
+        totalAntsOnScreen = 0;
     }
 
 
@@ -512,8 +513,8 @@ public class KidsController : MonoBehaviour {
                         InstantiateLifeOrBonus();
                     }
             }
-            Startgame();    
         }
+        Startgame();
     }
 
     
