@@ -71,7 +71,7 @@ public class AdvanceAntBee : MonoBehaviour {
 	/// Turns a base time into the tween duration for the current level; higher levels give shorter,
 	/// faster runs. With 0.6: level 1 gives 1.2 s, level 2 gives 0.72, level 3 about 0.48, level 4
 	/// about 0.42. From level 5 on it is (0.8 - (level-3)/10) * 0.6, so level 5 gives 0.36 and
-	/// level 6 gives 0.3. Level 11 gives 0, and higher levels give a negative time.
+	/// level 6 gives 0.3. From level 10 on it stays at level 10's 0.06.
 	/// </summary>
 	float tfd(float dist)
 	{
@@ -84,7 +84,7 @@ public class AdvanceAntBee : MonoBehaviour {
 		else if(Singleton<GV>.Instance.level == 4)
 			return 0.6999999f*dist;
 		else
-			return (0.8f - (Singleton<GV>.Instance.level-3f)/10f)/1.2f*1.2f*dist;
+			return (0.8f - (Mathf.Min(Singleton<GV>.Instance.level, 10)-3f)/10f)/1.2f*1.2f*dist;
 	}
 	
 	void OnClick()

@@ -50,8 +50,8 @@ public class BigAntMovement : MonoBehaviour
         if (Singleton<GV>.Instance.level == 4)
             return 0.6999999f * dist;
         // From level 5 on the factor drops by 0.1 per level (level 5 gives 0.6), and the divide
-        // and multiply by 1.2 cancel. At level 11 and above the factor is zero or negative.
-        return (.8f - (Singleton<GV>.Instance.level - 3f) / 10f) / 1.2f * 1.2f * dist;
+        // and multiply by 1.2 cancel. From level 10 on it stays at 0.1.
+        return (.8f - (Mathf.Min(Singleton<GV>.Instance.level, 10) - 3f) / 10f) / 1.2f * 1.2f * dist;
     }
 
     private void OnClick()

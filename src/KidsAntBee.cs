@@ -54,7 +54,7 @@ public class KidsAntBee : MonoBehaviour
             return 0.79999995f * dist;
         if (Singleton<GV>.Instance.level == 4)
             return 0.6999999f * dist;
-        return (.8f - (Singleton<GV>.Instance.level - 3f) / 10f) / 1.2f * 1.2f * dist;
+        return (.8f - (Mathf.Min(Singleton<GV>.Instance.level, 10) - 3f) / 10f) / 1.2f * 1.2f * dist;
     }
 
     private void HMSZicZacUpdateValueCallback(float val)

@@ -157,9 +157,9 @@ public class LifeBonus : MonoBehaviour {
         }
 
         // Levels 5 and up: (0.8 - (level - 3) / 10) * dist, since the /1.2 and *1.2 cancel. Level
-        // 5 gives 0.6 * dist and level 10 gives 0.1 * dist. From level 11 the factor is zero and
-        // from level 12 it is negative, so the tween duration stops being positive.
-        return (0.8f - (float)(Singleton<GV>.Instance.level - 3) / 10f) / 1.2f * 1.2f * dist;
+        // 5 gives 0.6 * dist and level 10 gives 0.1 * dist; higher levels keep level 10's factor,
+        // so the tween duration stays positive.
+        return (0.8f - (float)(Mathf.Min(Singleton<GV>.Instance.level, 10) - 3) / 10f) / 1.2f * 1.2f * dist;
     }
 
     /// <summary>

@@ -186,7 +186,7 @@ public class LifeBonus_Centre : MonoBehaviour {
     /// <summary>
     /// Scales a base duration by GV level, so higher levels fall faster. Levels 1 to 4 use the
     /// factors 2, 1.2, about 0.8 and about 0.7. Above that the factor is 0.8 − (level − 3)/10, so
-    /// level 5 gives 0.6 × 0.648 ≈ 0.389 seconds, and at level 11 the factor reaches 0.
+    /// level 5 gives 0.6 × 0.648 ≈ 0.389 seconds, and from level 10 on the factor stays at 0.1.
     /// </summary>
     private float tfd(float dist)
     {
@@ -202,7 +202,7 @@ public class LifeBonus_Centre : MonoBehaviour {
         if (Singleton<GV>.Instance.level == 4)
             return 0.6999999f * dist;
 
-        return (0.8f - (Singleton<GV>.Instance.level - 3) / 10.0f) / 1.2f * 1.2f * dist;
+        return (0.8f - (Mathf.Min(Singleton<GV>.Instance.level, 10) - 3) / 10.0f) / 1.2f * 1.2f * dist;
     }
 	
 	/// <summary>
