@@ -971,8 +971,8 @@ public class antAndBeeController : MonoBehaviour
 				} else if (Singleton <GV>.Instance.level == 4) {
 						return 0.6999999f * dist;
 				} else {
-						// The factor reaches 0 at level 11, so durations there are zero.
-						return (0.8f - (Singleton <GV>.Instance.level - 3f) / 10f) / 1.2f * 1.2f * dist;
+						// From level 10 on the factor stays at 0.1, so durations stay positive.
+						return (0.8f - (Mathf.Min (Singleton <GV>.Instance.level, 10) - 3f) / 10f) / 1.2f * 1.2f * dist;
 				}
 		}
 		
@@ -2043,12 +2043,12 @@ public class antAndBeeController : MonoBehaviour
                 }
             } else if (Singleton <GV>.Instance.level > 3) {
                 if (gameObject.name == "1" || gameObject.name == "2") {
-										// The base duration reaches 0 at level 10.
-										LeanTween.moveY (tmpObj, -1.2f, 3.5f - (Singleton <GV>.Instance.level - 3) * 0.5f).setOnComplete (MSViralCompletingMotion);
+										// The base duration would reach 0 at level 10, so from level 9 on it stays at 0.5 s.
+										LeanTween.moveY (tmpObj, -1.2f, 3.5f - (Mathf.Min (Singleton <GV>.Instance.level, 9) - 3) * 0.5f).setOnComplete (MSViralCompletingMotion);
                 } else if (gameObject.name == "3") {
-										LeanTween.moveY (tmpObj, -1.2f, 1.1666666f * (3.5f - (Singleton <GV>.Instance.level - 3) * 0.5f)).setOnComplete (MSViralCompletingMotion);
+										LeanTween.moveY (tmpObj, -1.2f, 1.1666666f * (3.5f - (Mathf.Min (Singleton <GV>.Instance.level, 9) - 3) * 0.5f)).setOnComplete (MSViralCompletingMotion);
                 } else if (gameObject.name == "4" || gameObject.name == "5") {
-										LeanTween.moveY (tmpObj, -1.2f, 1.3333333f * (3.5f - (Singleton <GV>.Instance.level - 3) * 0.5f)).setOnComplete (MSViralCompletingMotion);
+										LeanTween.moveY (tmpObj, -1.2f, 1.3333333f * (3.5f - (Mathf.Min (Singleton <GV>.Instance.level, 9) - 3) * 0.5f)).setOnComplete (MSViralCompletingMotion);
                 }
             }
         } else {
@@ -2088,8 +2088,8 @@ public class antAndBeeController : MonoBehaviour
 						Singleton<GV>.Instance.updateChaances = true;
 						Singleton<GV>.Instance.MakeVibrations ();
 				}
-				// The pivot is destroyed only on this branch. When event 1 fires, DestroyingAnts
-				// removes just this object.
+				// The pivot is destroyed here, or with this object by DestroyingAnts when event 1
+				// fires.
 				Singleton<GV>.Instance.DestroyCancelAnimCount++;
         if (Singleton <GV>.Instance.DestroyCancelAnimCount >= Singleton <GV>.Instance.TotalDestroyCancelAnims) {
             LeanTween.dispatchEvent (1);
@@ -2182,7 +2182,7 @@ public class antAndBeeController : MonoBehaviour
         if (gameObject.transform.position.y > 0) {
 						LeanTween.moveY (gameObject, -1.2f, tfd(gameObject.transform.position.y + 1.2f)).setOnComplete (MSBigAntCompletingMotion);
         } else {
-						LeanTween.moveY (gameObject, -1.2f, tfd(gameObject.transform.position.y - 1.2f)).setOnComplete (MSBigAntCompletingMotion);
+						LeanTween.moveY (gameObject, -1.2f, tfd(gameObject.transform.position.y + 1.2f)).setOnComplete (MSBigAntCompletingMotion);
         }
     }
 
@@ -2211,6 +2211,10 @@ public class antAndBeeController : MonoBehaviour
     {
         yield return new WaitForSeconds (1.5f);
         Destroy (gameObject);
+        // A spiral move's pivot goes with its object.
+        if (tmpObj != null) {
+            Destroy (tmpObj);
+        }
         Singleton <GV>.Instance.initiateNextMove = true;
     }
 
