@@ -1,8 +1,9 @@
 /*
  * Submits the three stored high scores to Play Games leaderboards, then opens the leaderboard
  * screen, whenever GV.showlead is raised. If the player is not connected, Update starts a
- * connection and OnPlayerConnected submits once it succeeds. A successful score_submited event
- * opens the leaderboard UI, and messageShown limits the connectivity warning to one per request.
+ * connection and OnPlayerConnected submits once it succeeds. The score_submited event of the
+ * last of the three submissions opens the leaderboard UI when it succeeds, and messageShown limits
+ * the connectivity warning to one per request.
  */
 using UnityEngine;
 
@@ -12,6 +13,8 @@ public class showLeads : MonoBehaviour {
 	/// Update sets it false when a request begins.
 	/// </summary>
 	bool messageShown=true;
+	// The score_submited events so far in this request.
+	int submitted;
 	
 	// Use this for initialization
 	void Start () {
@@ -27,6 +30,7 @@ public class showLeads : MonoBehaviour {
 		if (GV.Instance.showlead) {
 			GV.Instance.showlead=false;
 			messageShown=false;
+			submitted=0;
 			if (GooglePlayConnection.state != GPConnectionState.STATE_CONNECTED)
 			{
 				Singletone<GooglePlayConnection>.instance.connect();
@@ -37,7 +41,7 @@ public class showLeads : MonoBehaviour {
 				int kidsScore=PlayerPrefs.GetInt("kids_hscore",0);
 				int advanceScore=PlayerPrefs.GetInt("advance_hscore",0);
 				// When all three scores are zero, nothing is submitted and the leaderboards open
-				// at once. Otherwise three submissions follow, and each successful one calls
+				// at once. Otherwise three submissions follow, and the third, if successful, calls
 				// showLeaderBoardsUI.
 				if (classicScore==0 && kidsScore==0 &&advanceScore==0)
 				{
@@ -73,8 +77,10 @@ public class showLeads : MonoBehaviour {
 	void OnScoreSubmited(CEvent e) {
 		GooglePlayResult  res = e.data as GooglePlayResult;
 		
+		submitted++;
 		if(res.isSuccess) {
-			Singletone<GooglePlayManager>.instance.showLeaderBoardsUI();
+			if (submitted==3)
+				Singletone<GooglePlayManager>.instance.showLeaderBoardsUI();
 		} else {
 			if (!messageShown)
 			{
@@ -82,6 +88,12 @@ public class showLeads : MonoBehaviour {
 				messageShown=true;
 			}
 		}
+	}
+	// The services outlive the scene, so the listeners go with this object.
+	void OnDestroy() {
+		Singletone<GooglePlayConnection>.instance.removeEventListener("player_connected", OnPlayerConnected);
+		Singletone<GooglePlayConnection>.instance.removeEventListener("player_disconnected", OnPlayerDisconnected);
+		Singletone<GooglePlayManager>.instance.removeEventListener("score_submited", OnScoreSubmited);
 	}
 	void OnPlayerDisconnected() {
 		if (!messageShown)

@@ -23,6 +23,8 @@ public class EventDispatcher : MonoBehaviour
 	public void addEventListener(string eventName, EventHandlerFunction handler) { listeners.Add(new KeyValuePair<string, Delegate>(eventName, handler)); }
 	public void addEventListener(string eventName, DataEventHandlerFunction handler) { listeners.Add(new KeyValuePair<string, Delegate>(eventName, handler)); }
 
+	public void removeEventListener(string eventName, EventHandlerFunction handler) { listeners.Remove(new KeyValuePair<string, Delegate>(eventName, handler)); }
+
 	public void removeEventListener(string eventName, DataEventHandlerFunction handler)
 	{
 		listeners.Remove(new KeyValuePair<string, Delegate>(eventName, handler));
