@@ -322,8 +322,8 @@ public class MenuController : MonoBehaviour {
 	
 	/// <summary>
 	/// Quit flow. With no saved timestamp, the default is the current time, so the difference is
-	/// zero: the popup shows and nothing is stored. If more than 7 days have passed since the saved
-	/// time, the popup shows and the time is saved. Otherwise the app quits at once.
+	/// zero: the popup shows and the time is saved. If more than 7 days have passed since the saved
+	/// time, the popup shows and the time is saved too. Otherwise the app quits at once.
 	/// </summary>
 	void AboutToQuit()
 	{
@@ -337,9 +337,9 @@ public class MenuController : MonoBehaviour {
 			System.DateTime savedDateTime = System.DateTime.FromBinary(System.Convert.ToInt64(PlayerPrefs.GetString("sysString", today.ToBinary().ToString())));
 			System.TimeSpan diff = today.Subtract(savedDateTime);
 			
-			if (diff.Days > 7 || diff.Milliseconds == 0)
+			if (diff.Days > 7 || diff.Ticks == 0)
 			{
-				if (diff.Milliseconds == 0)
+				if (diff.Ticks == 0)
 				{
 					AndroidRateUsPopUp popup = AndroidRateUsPopUp.Create("Rate Us", rateText, rateUrl);
 					popup.addEventListener("complete", OnRatePopUpClose);
@@ -348,6 +348,7 @@ public class MenuController : MonoBehaviour {
 					// Pausing time also freezes every WaitForSeconds coroutine and the GV-checked
 					// game input until the popup closes.
 					Time.timeScale = 0;
+					PlayerPrefs.SetString("sysString", System.DateTime.Now.ToBinary().ToString());
 				}
 				else
 				{
@@ -367,8 +368,8 @@ public class MenuController : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Unhooks itself, restores time, and clears the popup guard. Only "RATED" saves the current
-	/// time, which starts a new 7-day quiet period; "REMIND" opens a store page instead.
+	/// Unhooks itself, restores time, and clears the popup guard. "RATED" saves the current time
+	/// again, which starts a new 7-day quiet period; "REMIND" opens the store page.
 	/// </summary>
 	private void OnRatePopUpClose(CEvent e){
 		AndroidRateUsPopUp popup =  e.dispatcher as AndroidRateUsPopUp;
@@ -385,7 +386,7 @@ public class MenuController : MonoBehaviour {
 		}
 		else if (data == "REMIND")
 		{
-			Application.OpenURL("market://details?id=com.weldavex.xmassmashingp");
+			Application.OpenURL(rateUrl);
 		}
 
 	}

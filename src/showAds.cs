@@ -99,18 +99,19 @@ public class showAds : MonoBehaviour {
 			GV.Instance.popupInProgress = true;
 			DateTime curDate = DateTime.Now;
 			// With no stored date, the default is the current time, so Difference is zero and the
-			// popup opens without saving a date. A date stored 8 days ago gives Days 8, which
-			// opens the popup and stores today's date.
+			// popup opens and stores today's date. A date stored 8 days ago gives Days 8, which
+			// also opens the popup and stores today's date.
 			long temp = Convert.ToInt64(PlayerPrefs.GetString("sysString", curDate.ToBinary().ToString()));
 			DateTime oldDate =  DateTime.FromBinary(temp);
 			TimeSpan Difference=(curDate.Subtract(oldDate));
-			if (Difference.Days>7 || Difference.Milliseconds==0)
+			if (Difference.Days>7 || Difference.Ticks==0)
 			{
-				if (Difference.Milliseconds==0)
+				if (Difference.Ticks==0)
 				{
 					AndroidRateUsPopUp rateUsUI = AndroidRateUsPopUp.Create("Rate Us", rateText, rateUrl);
 					rateUsUI.addEventListener("complete", OnRatePopUpClose);
 					Time.timeScale = 0;
+					PlayerPrefs.SetString("sysString", DateTime.Now.ToBinary().ToString());
 				}
 				else
 				{
@@ -139,7 +140,7 @@ public class showAds : MonoBehaviour {
 		}
 		else if (dialogResult == "REMIND") 
 		{
-			Application.OpenURL("market://details?id=com.weldavex.xmassmashingp");
+			Application.OpenURL(rateUrl);
 		}
 	}
 	
