@@ -79,6 +79,21 @@ public class ClassicTests : Play
 		Assert.Equal(2, gv.chances);
 	}
 
+	[Fact]
+	public void AntDroppedByTheBigAntBelowTheMiddleWalksDownBeforeItCostsALife()
+	{
+		GameObject bigAnt = BigAnt(1);
+		WaitFor(() => bigAnt.transform.position.y < -0.1f, 10);
+		var before = Engine.SceneObjects();
+		for (int i = 0; i < 4 && Engine.SceneObjects().Except(before).Count() == 0; i++)
+			Tap(bigAnt);
+		GameObject ant = Engine.SceneObjects().Except(before).Single();
+		Assert.NotNull(ant.GetComponent<antAndBeeController>());
+		Do("wait 0.2");
+		Assert.Equal(3, gv.chances);
+		Assert.True(ant != null && ant.transform.position.y > -1.1f);
+	}
+
 	GameObject BigAnt(int level)
 	{
 		Engine.LoadScene("classicScene");

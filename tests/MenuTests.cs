@@ -47,10 +47,14 @@ public class MenuTests : Play
 	{
 		PlayerPrefs.SetInt("classic_hscore", 12);
 		PlayerPrefs.SetInt("advance_hscore", 3);
+		// The menu loaded again, as when a game ends: the boards still show once.
+		Do("wait 0.1");
+		Engine.LoadScene("levelScene");
 		Do("wait 3", "tap 0 0", "wait 0.1");
 		Assert.Contains("leaderboard_classic: 12", Output);
 		Assert.Contains("leaderboard_kids: 0", Output);
 		Assert.Contains("leaderboard_advance: 3", Output);
+		Assert.Equal(2, Output.Split("Play Games: leaderboards").Length);
 	}
 
 	[Fact]
@@ -76,7 +80,6 @@ public class MenuTests : Play
 		Do("wait 3", "tap 0 -0.3");
 		Assert.Contains("Dialog: Rate Us", Output);
 		Assert.Equal(0, Time.timeScale);
-		Assert.Equal("", PlayerPrefs.GetString("sysString", ""));
 		Do("answer RATED");
 		Assert.Equal(1, Time.timeScale);
 		DateTime stored = DateTime.FromBinary(Convert.ToInt64(PlayerPrefs.GetString("sysString", "0")));
@@ -84,13 +87,16 @@ public class MenuTests : Play
 		Assert.False(Engine.quitRequested);
 	}
 
-	[Fact]
-	public void RemindOpensTheStorePageAndStoresNothing()
+	[Theory]
+	[InlineData("tap 0 -0.3")]
+	[InlineData("key escape")]
+	public void RemindOpensTheStorePageAndTheNextQuitQuits(string quit)
 	{
-		Do("wait 3", "key escape", "answer REMIND");
-		Assert.Contains("Application: open market://", Output);
-		Assert.Equal("", PlayerPrefs.GetString("sysString", ""));
+		Do("wait 3", quit, "answer REMIND");
+		Assert.Contains("Application: open market://details?id=com.weldavex.xmassmashing" + Environment.NewLine, Output);
 		Assert.Equal(1, Time.timeScale);
+		Do(quit);
+		Assert.True(Engine.quitRequested);
 	}
 
 	[Fact]

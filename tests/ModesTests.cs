@@ -44,6 +44,47 @@ public class ModesTests : Play
 	}
 
 	[Fact]
+	public void KidsSpawningPausesWhileTheScreenIsFullThenGoesOn()
+	{
+		Open("kids");
+		// Two ants squashed in one frame make one score update, so the controller still counts one
+		// of them on screen; a few such pairs and some ants coming down fill its count.
+		var seen = new HashSet<GameObject>();
+		int pairs = 0;
+		float lastNew = Time.realtimeSinceStartup;
+		WaitFor(() =>
+		{
+			List<GameObject> ants = Living(false), bees = Living(true);
+			if (Engine.SceneObjects().Count(go => go.GetComponent<UISpriteAnimation>() != null && seen.Add(go)) > 0)
+				lastNew = Time.realtimeSinceStartup;
+			GameObject a = ants.FirstOrDefault(x => ants.Any(y => Pair(x, y)));
+			Vector3 mid = a == null ? Vector3.zero : (a.transform.position + ants.First(y => Pair(a, y)).transform.position) / 2;
+			GameObject low = ants.FirstOrDefault(x => x.transform.position.y < -0.55f);
+			if (a != null && pairs < 4 && bees.All(b => (b.transform.position - mid).magnitude > 0.2f))
+			{
+				int score = gv.score;
+				Do(string.Format(System.Globalization.CultureInfo.InvariantCulture, "tap {0} {1}", mid.x, mid.y));
+				pairs += gv.score - score == 2 ? 1 : 0;
+			}
+			else if (low != null && bees.All(b => (b.transform.position - low.transform.position).magnitude > 0.12f))
+				Tap(low);
+			return ants.Count > 0 && Time.realtimeSinceStartup - lastNew > 2;
+		}, 90);
+		int before = gv.score;
+		Squash(() => gv.score >= before + 10, 30);
+	}
+
+	/// <summary>
+	/// Two ants side by side, so that a tap between them lands on neither but the swipe marker under
+	/// the finger touches both.
+	/// </summary>
+	static bool Pair(GameObject a, GameObject b)
+	{
+		Vector3 d = b.transform.position - a.transform.position;
+		return d.x > 0.11f && d.x < 0.16f && System.Math.Abs(d.y) < 0.03f;
+	}
+
+	[Fact]
 	public void AdvanceCreaturesComeFromTheCircleToTheCentreAndLevelUpAfterFortyAnts()
 	{
 		Open("advance");
@@ -144,13 +185,22 @@ public class ModesTests : Play
 		Assert.Equal(0, gv.score);
 	}
 
+	[Fact]
+	public void BonusPastLevelTenStillFallsOverTime()
+	{
+		Bonus("classicScene", GV.LifeBonusType.TEN, 11);
+		Assert.True(gv.BonusOrChanceInProgress);
+		WaitFor(() => !gv.BonusOrChanceInProgress, 1);
+	}
+
 	/// <summary>
 	/// A bonus item of the kind, made as the scene's controller makes one, once it can be tapped.
 	/// </summary>
-	static GameObject Bonus(string scene, GV.LifeBonusType kind)
+	static GameObject Bonus(string scene, GV.LifeBonusType kind, int level = 1)
 	{
 		Engine.LoadScene(scene);
 		Do("wait 0.1");
+		gv.level = level;
 		gv.cuurentLifeBonusType = kind;
 		gv.BonusOrChanceInProgress = true;
 		gv.__ax = 0.3f;
