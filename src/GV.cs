@@ -70,9 +70,7 @@ public class GV:Singleton<GV>
 
     public enum LifeBonusType
     {
-        Five,
-        FIVE = Five,
-        TWO = Five,
+        FIVE,
         TEN,
         TWENTYFIVE,
         FIFTY,

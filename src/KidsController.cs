@@ -554,7 +554,7 @@ public class KidsController : MonoBehaviour {
                 int level1Bonus = Random.Range(1, 3);
                 if(level1Bonus > 1)
                 {
-                    Singleton<GV>.Instance.cuurentLifeBonusType = GV.LifeBonusType.Five;
+                    Singleton<GV>.Instance.cuurentLifeBonusType = GV.LifeBonusType.FIVE;
                     Instantiate(LifeBonus, new Vector3(0, 0, 0), Quaternion.identity);
                     // This flag blocks further bonuses from InstantiateLifeOrBonus until it is
                     // cleared again.

@@ -44,7 +44,7 @@ public class LifeBonus_Centre : MonoBehaviour {
 		
 		// A bonus type that matches none of these branches keeps the sprite name and clip already
 		// set on the object.
-		if(Singleton<GV>.Instance.cuurentLifeBonusType == GV.LifeBonusType.TWO)
+		if(Singleton<GV>.Instance.cuurentLifeBonusType == GV.LifeBonusType.FIVE)
 		{
 			this.GetComponent<UISprite>().spriteName = "b5";
             bonusLifeSound.clip = bonusSound;
@@ -90,7 +90,7 @@ public class LifeBonus_Centre : MonoBehaviour {
 		// Each branch needs BonusOrChanceInProgress to still be true and clears it, so a second
 		// handler firing on the same touch adds nothing. The amounts added are 5, 10, 25, 50 or
 		// 100 points, or one chance.
-		if (Singleton<GV>.Instance.cuurentLifeBonusType == GV.LifeBonusType.TWO && Singleton<GV>.Instance.BonusOrChanceInProgress)
+		if (Singleton<GV>.Instance.cuurentLifeBonusType == GV.LifeBonusType.FIVE && Singleton<GV>.Instance.BonusOrChanceInProgress)
 		{
 			Singleton<GV>.Instance.score = Singleton<GV>.Instance.score + 5;
 			Singleton<GV>.Instance.updateScore = true;
@@ -217,7 +217,7 @@ public class LifeBonus_Centre : MonoBehaviour {
 		
 		
 		
-		if (Singleton<GV>.Instance.cuurentLifeBonusType == GV.LifeBonusType.TWO && Singleton<GV>.Instance.BonusOrChanceInProgress)
+		if (Singleton<GV>.Instance.cuurentLifeBonusType == GV.LifeBonusType.FIVE && Singleton<GV>.Instance.BonusOrChanceInProgress)
 		{
 			Singleton<GV>.Instance.score = Singleton<GV>.Instance.score + 5;
 			Singleton<GV>.Instance.updateScore = true;
@@ -396,7 +396,7 @@ public class LifeBonus_Centre : MonoBehaviour {
 		if (other.gameObject.name == "Sprite_Trans" && Time.timeScale != 0)
 		{
 		
-		if (Singleton<GV>.Instance.cuurentLifeBonusType == GV.LifeBonusType.TWO && Singleton<GV>.Instance.BonusOrChanceInProgress)
+		if (Singleton<GV>.Instance.cuurentLifeBonusType == GV.LifeBonusType.FIVE && Singleton<GV>.Instance.BonusOrChanceInProgress)
 		{
 			Singleton<GV>.Instance.score = Singleton<GV>.Instance.score + 5;
 			Singleton<GV>.Instance.updateScore = true;

@@ -271,7 +271,7 @@ public class mainController : MonoBehaviour {
 				// chance.
 				if (Random.Range(1,3)>1)
 				{
-					Singleton<GV>.Instance.cuurentLifeBonusType=GV.LifeBonusType.Five;
+					Singleton<GV>.Instance.cuurentLifeBonusType=GV.LifeBonusType.FIVE;
 					Instantiate(LifeBonus,new Vector3(0,0,0),Quaternion.identity);
 					Singleton<GV>.Instance.BonusOrChanceInProgress=true;
 				}

@@ -152,7 +152,7 @@ public class ModesTests : Play
 	{
 		foreach (string scene in new[] { "classicScene", "advanceScene" })
 		{
-			yield return new object[] { scene, GV.LifeBonusType.Five, "b5", 5 };
+			yield return new object[] { scene, GV.LifeBonusType.FIVE, "b5", 5 };
 			yield return new object[] { scene, GV.LifeBonusType.TEN, "b10", 10 };
 			yield return new object[] { scene, GV.LifeBonusType.TWENTYFIVE, "b25", 25 };
 			yield return new object[] { scene, GV.LifeBonusType.FIFTY, "b50", 50 };
