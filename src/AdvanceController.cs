@@ -184,7 +184,6 @@ public class AdvanceController : MonoBehaviour {
 			tempVal = val;
 			while(tempVal - 10 > -1)
 				tempVal -= 10;
-			tempVal /= 1;
 			unitDIgit.GetComponent<UISprite>().spriteName = "" + tempVal;
 		}
 	}
@@ -236,7 +235,6 @@ public class AdvanceController : MonoBehaviour {
 			tempVal = val;
 			while(tempVal - 10 > -1)
 				tempVal -= 10;
-			tempVal /= 1;
 			unitDIgitH.GetComponent<UISprite>().spriteName = "_" + tempVal;
 		}
 	}
@@ -288,7 +286,6 @@ public class AdvanceController : MonoBehaviour {
 			tempVal = val;
 			while(tempVal - 10 > -1)
 				tempVal -= 10;
-			tempVal /= 1;
 			unitDIgitY.GetComponent<UISprite>().spriteName = "_" + tempVal;
 		}
 	}

@@ -237,7 +237,7 @@ public class KidsController : MonoBehaviour {
         // negative value leaves every digit hidden.
         if(val>999){
             thousandthDIgit.SetActive(true);
-            tmp = (int)(val/1000);
+            tmp = val/1000;
             thousandthDIgit.GetComponent<UISprite>().spriteName = "" + tmp;
         }
         if(val>99){
@@ -248,7 +248,7 @@ public class KidsController : MonoBehaviour {
             while((tmp - 1000) > -1){
                 tmp = tmp - 1000;
             }
-            tmp = (int)(tmp/100);
+            tmp = tmp/100;
             hundredthDIgit.GetComponent<UISprite>().spriteName = "" + tmp;
         }
         if(val>9){
@@ -257,7 +257,7 @@ public class KidsController : MonoBehaviour {
             while((tmp - 100) > -1){
                 tmp = tmp - 100;
             }
-            tmp = (int)(tmp/10);
+            tmp = tmp/10;
             tenthDIgit.GetComponent<UISprite>().spriteName = "" + tmp;
         }
         if(val>-1){
@@ -266,7 +266,6 @@ public class KidsController : MonoBehaviour {
             while((tmp - 10) > -1){
                 tmp = tmp - 10;
             }
-            tmp = tmp;
             unitDIgit.GetComponent<UISprite>().spriteName = "" + tmp;
         }
     }
@@ -285,7 +284,7 @@ public class KidsController : MonoBehaviour {
 
         if(val>999){
             thousandthDIgitH.SetActive(true);
-            tmp = (int)(val/1000);
+            tmp = val/1000;
             thousandthDIgitH.GetComponent<UISprite>().spriteName = "_" + tmp;
         }
         if(val>99){
@@ -294,7 +293,7 @@ public class KidsController : MonoBehaviour {
             while((tmp - 1000) > -1){
                 tmp = tmp - 1000;
             }
-            tmp = (int)(tmp/100);
+            tmp = tmp/100;
             hundredthDIgitH.GetComponent<UISprite>().spriteName = "_" + tmp;
         }
         if(val>9){
@@ -303,7 +302,7 @@ public class KidsController : MonoBehaviour {
             while((tmp - 100) > -1){
                 tmp = tmp - 100;
             }
-            tmp = (int)(tmp/10);
+            tmp = tmp/10;
             tenthDIgitH.GetComponent<UISprite>().spriteName = "_" + tmp;
         }
         if(val>-1){
@@ -312,7 +311,6 @@ public class KidsController : MonoBehaviour {
             while((tmp - 10) > -1){
                 tmp = tmp - 10;
             }
-            tmp = tmp;
             unitDIgitH.GetComponent<UISprite>().spriteName = "_" + tmp;
         }
     }
@@ -331,7 +329,7 @@ public class KidsController : MonoBehaviour {
 
         if(val>999){
             thousandthDIgitY.SetActive(true);
-            tmp = (int)(val/1000);
+            tmp = val/1000;
             thousandthDIgitY.GetComponent<UISprite>().spriteName = "_" + tmp;
         }
         if(val>99){
@@ -340,7 +338,7 @@ public class KidsController : MonoBehaviour {
             while((tmp - 1000) > -1){
                 tmp = tmp - 1000;
             }
-            tmp = (int)(tmp/100);
+            tmp = tmp/100;
             hundredthDIgitY.GetComponent<UISprite>().spriteName = "_" + tmp;
         }
         if(val>9){
@@ -349,7 +347,7 @@ public class KidsController : MonoBehaviour {
             while((tmp - 100) > -1){
                 tmp = tmp - 100;
             }
-            tmp = (int)(tmp/10);
+            tmp = tmp/10;
             tenthDIgitY.GetComponent<UISprite>().spriteName = "_" + tmp;
         }
         if(val>-1){
@@ -358,7 +356,6 @@ public class KidsController : MonoBehaviour {
             while((tmp - 10) > -1){
                 tmp = tmp - 10;
             }
-            tmp = tmp;
             unitDIgitY.GetComponent<UISprite>().spriteName = "_" + tmp;
         }
     }

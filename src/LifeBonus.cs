@@ -159,7 +159,7 @@ public class LifeBonus : MonoBehaviour {
         // Levels 5 and up: (0.8 - (level - 3) / 10) * dist, since the /1.2 and *1.2 cancel. Level
         // 5 gives 0.6 * dist and level 10 gives 0.1 * dist; higher levels keep level 10's factor,
         // so the tween duration stays positive.
-        return (0.8f - (float)(Mathf.Min(Singleton<GV>.Instance.level, 10) - 3) / 10f) / 1.2f * 1.2f * dist;
+        return (0.8f - (Mathf.Min(Singleton<GV>.Instance.level, 10) - 3) / 10f) / 1.2f * 1.2f * dist;
     }
 
     /// <summary>

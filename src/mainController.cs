@@ -989,7 +989,6 @@ public class mainController : MonoBehaviour {
 			digits=val;
 			while (digits-10>-1)
 				digits-=10;	
-			digits=digits;
 			unitDIgit.GetComponent<UISprite>().spriteName=""+digits;
 		}
 	}
@@ -1028,7 +1027,6 @@ public class mainController : MonoBehaviour {
 			digits=val;
 			while (digits-10>-1)
 				digits-=10;	
-			digits=digits;
 			unitDIgitH.GetComponent<UISprite>().spriteName="_"+digits;
 		}
 	}
@@ -1065,7 +1063,6 @@ public class mainController : MonoBehaviour {
 			digits=val;
 			while (digits-10>-1)
 				digits-=10;	
-			digits=digits;
 			unitDIgitY.GetComponent<UISprite>().spriteName="_"+digits;
 		}
 	}
