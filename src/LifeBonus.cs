@@ -9,8 +9,6 @@ public class LifeBonus : MonoBehaviour {
     private Vector3 tempVec3;
     private Vector3 tempVect3;
 
-    public LifeBonus() {}
-
     private void Start() {
         GetComponent<UISprite>().depth = 3;
         tempVec3 = transform.position;
@@ -48,36 +46,36 @@ public class LifeBonus : MonoBehaviour {
     }
 
     private void OnClick() {
-        if (0f != Time.timeScale) {
+        if (Time.timeScale != 0f) {
             // BonusOrChanceInProgress is the single-payout guard. Whichever of click, press or
             // catcher trigger arrives first clears it, so later handlers for the same pickup award
             // nothing. The hide and destroy steps below still run when nothing was paid.
-            if (Singleton<GV>.Instance.cuurentLifeBonusType == GV.LifeBonusType.FIVE && true == Singleton<GV>.Instance.BonusOrChanceInProgress) {
+            if (Singleton<GV>.Instance.cuurentLifeBonusType == GV.LifeBonusType.FIVE && Singleton<GV>.Instance.BonusOrChanceInProgress) {
                 Singleton<GV>.Instance.score += 5;
                 Singleton<GV>.Instance.updateScore = true;
                 Singleton<GV>.Instance.BonusOrChanceInProgress = false;
                 bonusLifeSound.Play();
-            } else if (Singleton<GV>.Instance.cuurentLifeBonusType == GV.LifeBonusType.TEN && true == Singleton<GV>.Instance.BonusOrChanceInProgress) {
+            } else if (Singleton<GV>.Instance.cuurentLifeBonusType == GV.LifeBonusType.TEN && Singleton<GV>.Instance.BonusOrChanceInProgress) {
                 Singleton<GV>.Instance.score += 10;
                 Singleton<GV>.Instance.updateScore = true;
                 Singleton<GV>.Instance.BonusOrChanceInProgress = false;
                 bonusLifeSound.Play();
-            } else if (Singleton<GV>.Instance.cuurentLifeBonusType == GV.LifeBonusType.TWENTYFIVE && true == Singleton<GV>.Instance.BonusOrChanceInProgress) {
+            } else if (Singleton<GV>.Instance.cuurentLifeBonusType == GV.LifeBonusType.TWENTYFIVE && Singleton<GV>.Instance.BonusOrChanceInProgress) {
                 Singleton<GV>.Instance.score += 25;
                 Singleton<GV>.Instance.updateScore = true;
                 Singleton<GV>.Instance.BonusOrChanceInProgress = false;
                 bonusLifeSound.Play();
-            } else if (Singleton<GV>.Instance.cuurentLifeBonusType == GV.LifeBonusType.FIFTY && true == Singleton<GV>.Instance.BonusOrChanceInProgress) {
+            } else if (Singleton<GV>.Instance.cuurentLifeBonusType == GV.LifeBonusType.FIFTY && Singleton<GV>.Instance.BonusOrChanceInProgress) {
                 Singleton<GV>.Instance.score += 50;
                 Singleton<GV>.Instance.updateScore = true;
                 Singleton<GV>.Instance.BonusOrChanceInProgress = false;
                 bonusLifeSound.Play();
-            } else if (Singleton<GV>.Instance.cuurentLifeBonusType == GV.LifeBonusType.HUNDRED && true == Singleton<GV>.Instance.BonusOrChanceInProgress) {
+            } else if (Singleton<GV>.Instance.cuurentLifeBonusType == GV.LifeBonusType.HUNDRED && Singleton<GV>.Instance.BonusOrChanceInProgress) {
                 Singleton<GV>.Instance.score += 100;
                 Singleton<GV>.Instance.updateScore = true;
                 Singleton<GV>.Instance.BonusOrChanceInProgress = false;
                 bonusLifeSound.Play();
-            } else if (Singleton<GV>.Instance.cuurentLifeBonusType == GV.LifeBonusType.LIFE && true == Singleton<GV>.Instance.BonusOrChanceInProgress) {
+            } else if (Singleton<GV>.Instance.cuurentLifeBonusType == GV.LifeBonusType.LIFE && Singleton<GV>.Instance.BonusOrChanceInProgress) {
                 Singleton<GV>.Instance.chances++;
                 Singleton<GV>.Instance.updateChaances = true;
                 Singleton<GV>.Instance.BonusOrChanceInProgress = false;
@@ -94,7 +92,7 @@ public class LifeBonus : MonoBehaviour {
             StartCoroutine(DestroyAfterSomeTime());
             // Stop the fall, sway and pulse tweens before moving away; otherwise the sway tween
             // would keep rewriting x.
-            LeanTween.cancel(base.gameObject);
+            LeanTween.cancel(gameObject);
             tempVec3 = gameObject.transform.position;
             tempVec3.x = 2000f;
             gameObject.transform.position = tempVec3;
@@ -106,7 +104,7 @@ public class LifeBonus : MonoBehaviour {
         // 2.52 before tfd, so level 1 takes 5.04 s. The fall's completion is the only path to
         // LifeBonusReachedAtBottom, so LeanTween.cancel on this object also prevents the bottom
         // handler after a catch.
-        LeanTween.moveY(base.gameObject, -1.2f, tfd((gameObject.transform.position.y + 1.2f) * 0.9f)).setOnComplete(LifeBonusReachedAtBottom);
+        LeanTween.moveY(gameObject, -1.2f, tfd((gameObject.transform.position.y + 1.2f) * 0.9f)).setOnComplete(LifeBonusReachedAtBottom);
 
         // Sway first toward the far side, so the first leg never has zero length.
         if (gameObject.transform.position.x > 0f) {
@@ -135,7 +133,7 @@ public class LifeBonus : MonoBehaviour {
         // A missed pickup still clears the guard, so the next bonus can be spawned or collected.
         Singleton<GV>.Instance.BonusOrChanceInProgress = false;
         StartCoroutine(DestroyAfterSomeTime());
-        LeanTween.cancel(base.gameObject);
+        LeanTween.cancel(gameObject);
         tempVec3 = gameObject.transform.position;
         tempVec3.x = 2000f;
         gameObject.transform.position = tempVec3;
@@ -146,13 +144,13 @@ public class LifeBonus : MonoBehaviour {
     /// faster motion. Levels 1 to 4 use fixed factors of 2, 1.2, 0.8 and 0.7.
     /// </summary>
     private float tfd(float dist) {
-        if (1 == Singleton<GV>.Instance.level) {
+        if (Singleton<GV>.Instance.level == 1) {
             return 2f * dist;
-        } else if (2 == Singleton<GV>.Instance.level) {
+        } else if (Singleton<GV>.Instance.level == 2) {
             return 1.2f * dist;
-        } else if (3 == Singleton<GV>.Instance.level) {
+        } else if (Singleton<GV>.Instance.level == 3) {
             return 0.79999995f * dist;
-        } else if (4 == Singleton<GV>.Instance.level) {
+        } else if (Singleton<GV>.Instance.level == 4) {
             return 0.6999999f * dist;
         }
 
@@ -167,33 +165,33 @@ public class LifeBonus : MonoBehaviour {
     /// the first call pays, because of the guard.
     /// </summary>
     private void OnPress(bool isDown) {
-        if (0f != Time.timeScale) {
-            if (Singleton<GV>.Instance.cuurentLifeBonusType == GV.LifeBonusType.FIVE && true == Singleton<GV>.Instance.BonusOrChanceInProgress) {
+        if (Time.timeScale != 0f) {
+            if (Singleton<GV>.Instance.cuurentLifeBonusType == GV.LifeBonusType.FIVE && Singleton<GV>.Instance.BonusOrChanceInProgress) {
                 Singleton<GV>.Instance.score += 5;
                 Singleton<GV>.Instance.updateScore = true;
                 Singleton<GV>.Instance.BonusOrChanceInProgress = false;
                 bonusLifeSound.Play();
-            } else if (Singleton<GV>.Instance.cuurentLifeBonusType == GV.LifeBonusType.TEN && true == Singleton<GV>.Instance.BonusOrChanceInProgress) {
+            } else if (Singleton<GV>.Instance.cuurentLifeBonusType == GV.LifeBonusType.TEN && Singleton<GV>.Instance.BonusOrChanceInProgress) {
                 Singleton<GV>.Instance.score += 10;
                 Singleton<GV>.Instance.updateScore = true;
                 Singleton<GV>.Instance.BonusOrChanceInProgress = false;
                 bonusLifeSound.Play();
-            } else if (Singleton<GV>.Instance.cuurentLifeBonusType == GV.LifeBonusType.TWENTYFIVE && true == Singleton<GV>.Instance.BonusOrChanceInProgress) {
+            } else if (Singleton<GV>.Instance.cuurentLifeBonusType == GV.LifeBonusType.TWENTYFIVE && Singleton<GV>.Instance.BonusOrChanceInProgress) {
                 Singleton<GV>.Instance.score += 25;
                 Singleton<GV>.Instance.updateScore = true;
                 Singleton<GV>.Instance.BonusOrChanceInProgress = false;
                 bonusLifeSound.Play();
-            } else if (Singleton<GV>.Instance.cuurentLifeBonusType == GV.LifeBonusType.FIFTY && true == Singleton<GV>.Instance.BonusOrChanceInProgress) {
+            } else if (Singleton<GV>.Instance.cuurentLifeBonusType == GV.LifeBonusType.FIFTY && Singleton<GV>.Instance.BonusOrChanceInProgress) {
                 Singleton<GV>.Instance.score += 50;
                 Singleton<GV>.Instance.updateScore = true;
                 Singleton<GV>.Instance.BonusOrChanceInProgress = false;
                 bonusLifeSound.Play();
-            } else if (Singleton<GV>.Instance.cuurentLifeBonusType == GV.LifeBonusType.HUNDRED && true == Singleton<GV>.Instance.BonusOrChanceInProgress) {
+            } else if (Singleton<GV>.Instance.cuurentLifeBonusType == GV.LifeBonusType.HUNDRED && Singleton<GV>.Instance.BonusOrChanceInProgress) {
                 Singleton<GV>.Instance.score += 100;
                 Singleton<GV>.Instance.updateScore = true;
                 Singleton<GV>.Instance.BonusOrChanceInProgress = false;
                 bonusLifeSound.Play();
-            } else if (Singleton<GV>.Instance.cuurentLifeBonusType == GV.LifeBonusType.LIFE && true == Singleton<GV>.Instance.BonusOrChanceInProgress) {
+            } else if (Singleton<GV>.Instance.cuurentLifeBonusType == GV.LifeBonusType.LIFE && Singleton<GV>.Instance.BonusOrChanceInProgress) {
                 Singleton<GV>.Instance.chances++;
                 Singleton<GV>.Instance.updateChaances = true;
                 Singleton<GV>.Instance.BonusOrChanceInProgress = false;
@@ -204,7 +202,7 @@ public class LifeBonus : MonoBehaviour {
             tempVec3.x = 2000f;
             trans.transform.localPosition = tempVec3;
             StartCoroutine(DestroyAfterSomeTime());
-            LeanTween.cancel(base.gameObject);
+            LeanTween.cancel(gameObject);
             tempVec3 = gameObject.transform.position;
             tempVec3.x = 2000f;
             gameObject.transform.position = tempVec3;
@@ -222,7 +220,7 @@ public class LifeBonus : MonoBehaviour {
             tempVect3.y = UICamera.lastTouchPosition.y / (Screen.height / 2f) - 1f;
             // Clamp the catcher so it cannot rise above y = 0.76. The bonus spawns at 1.4 to 1.8,
             // so it cannot be caught at the spawn point.
-            if (0.76f < tempVect3.y) {
+            if (tempVect3.y > 0.76f) {
                 tempVect3.y = 0.76f;
             }
             trans.transform.position = tempVect3;
@@ -243,7 +241,7 @@ public class LifeBonus : MonoBehaviour {
         tempVect3.x = UICamera.lastTouchPosition.x / (Screen.width / 2f) - 1f;
         tempVect3.x = tempVect3.x * (Screen.width * 1f / Screen.height);
         tempVect3.y = UICamera.lastTouchPosition.y / (Screen.height / 2f) - 1f;
-        if (0.76f < tempVect3.y) {
+        if (tempVect3.y > 0.76f) {
             tempVect3.y = 0.76f;
         }
         trans.transform.position = tempVect3;
@@ -254,7 +252,7 @@ public class LifeBonus : MonoBehaviour {
         tempVect3.x = UICamera.lastTouchPosition.x / (Screen.width / 2f) - 1f;
         tempVect3.x = tempVect3.x * (Screen.width * 1f / Screen.height);
         tempVect3.y = UICamera.lastTouchPosition.y / (Screen.height / 2f) - 1f;
-        if (0.76f < tempVect3.y) {
+        if (tempVect3.y > 0.76f) {
             tempVect3.y = 0.76f;
         }
         trans.transform.position = tempVect3;
@@ -265,7 +263,7 @@ public class LifeBonus : MonoBehaviour {
         tempVect3.x = UICamera.lastTouchPosition.x / (Screen.width / 2f) - 1f;
         tempVect3.x = tempVect3.x * (Screen.width * 1f / Screen.height);
         tempVect3.y = UICamera.lastTouchPosition.y / (Screen.height / 2f) - 1f;
-        if (0.76f < tempVect3.y) {
+        if (tempVect3.y > 0.76f) {
             tempVect3.y = 0.76f;
         }
         trans.transform.position = tempVect3;
@@ -276,7 +274,7 @@ public class LifeBonus : MonoBehaviour {
         tempVect3.x = UICamera.lastTouchPosition.x / (Screen.width / 2f) - 1f;
         tempVect3.x = tempVect3.x * (Screen.width * 1f / Screen.height);
         tempVect3.y = UICamera.lastTouchPosition.y / (Screen.height / 2f) - 1f;
-        if (0.76f < tempVect3.y) {
+        if (tempVect3.y > 0.76f) {
             tempVect3.y = 0.76f;
         }
         trans.transform.position = tempVect3;
@@ -287,7 +285,7 @@ public class LifeBonus : MonoBehaviour {
         tempVect3.x = UICamera.lastTouchPosition.x / (Screen.width / 2f) - 1f;
         tempVect3.x = tempVect3.x * (Screen.width * 1f / Screen.height);
         tempVect3.y = UICamera.lastTouchPosition.y / (Screen.height / 2f) - 1f;
-        if (0.76f < tempVect3.y) {
+        if (tempVect3.y > 0.76f) {
             tempVect3.y = 0.76f;
         }
         trans.transform.position = tempVect3;
@@ -296,33 +294,33 @@ public class LifeBonus : MonoBehaviour {
     private void OnTriggerEnter(Collider other) {
         // Only the catcher named "Sprite_Trans" counts, and nothing pays while the game is paused
         // (timeScale 0). This check is the same as the one in OnClick and OnPress.
-        if (other.gameObject.name == "Sprite_Trans" && 0f != Time.timeScale) {
-            if (Singleton<GV>.Instance.cuurentLifeBonusType == GV.LifeBonusType.FIVE && true == Singleton<GV>.Instance.BonusOrChanceInProgress) {
+        if (other.gameObject.name == "Sprite_Trans" && Time.timeScale != 0f) {
+            if (Singleton<GV>.Instance.cuurentLifeBonusType == GV.LifeBonusType.FIVE && Singleton<GV>.Instance.BonusOrChanceInProgress) {
                 Singleton<GV>.Instance.score += 5;
                 Singleton<GV>.Instance.updateScore = true;
                 Singleton<GV>.Instance.BonusOrChanceInProgress = false;
                 bonusLifeSound.Play();
-            } else if (Singleton<GV>.Instance.cuurentLifeBonusType == GV.LifeBonusType.TEN && true == Singleton<GV>.Instance.BonusOrChanceInProgress) {
+            } else if (Singleton<GV>.Instance.cuurentLifeBonusType == GV.LifeBonusType.TEN && Singleton<GV>.Instance.BonusOrChanceInProgress) {
                 Singleton<GV>.Instance.score += 10;
                 Singleton<GV>.Instance.updateScore = true;
                 Singleton<GV>.Instance.BonusOrChanceInProgress = false;
                 bonusLifeSound.Play();
-            } else if (Singleton<GV>.Instance.cuurentLifeBonusType == GV.LifeBonusType.TWENTYFIVE && true == Singleton<GV>.Instance.BonusOrChanceInProgress) {
+            } else if (Singleton<GV>.Instance.cuurentLifeBonusType == GV.LifeBonusType.TWENTYFIVE && Singleton<GV>.Instance.BonusOrChanceInProgress) {
                 Singleton<GV>.Instance.score += 25;
                 Singleton<GV>.Instance.updateScore = true;
                 Singleton<GV>.Instance.BonusOrChanceInProgress = false;
                 bonusLifeSound.Play();
-            } else if (Singleton<GV>.Instance.cuurentLifeBonusType == GV.LifeBonusType.FIFTY && true == Singleton<GV>.Instance.BonusOrChanceInProgress) {
+            } else if (Singleton<GV>.Instance.cuurentLifeBonusType == GV.LifeBonusType.FIFTY && Singleton<GV>.Instance.BonusOrChanceInProgress) {
                 Singleton<GV>.Instance.score += 50;
                 Singleton<GV>.Instance.updateScore = true;
                 Singleton<GV>.Instance.BonusOrChanceInProgress = false;
                 bonusLifeSound.Play();
-            } else if (Singleton<GV>.Instance.cuurentLifeBonusType == GV.LifeBonusType.HUNDRED && true == Singleton<GV>.Instance.BonusOrChanceInProgress) {
+            } else if (Singleton<GV>.Instance.cuurentLifeBonusType == GV.LifeBonusType.HUNDRED && Singleton<GV>.Instance.BonusOrChanceInProgress) {
                 Singleton<GV>.Instance.score += 100;
                 Singleton<GV>.Instance.updateScore = true;
                 Singleton<GV>.Instance.BonusOrChanceInProgress = false;
                 bonusLifeSound.Play();
-            } else if (Singleton<GV>.Instance.cuurentLifeBonusType == GV.LifeBonusType.LIFE && true == Singleton<GV>.Instance.BonusOrChanceInProgress) {
+            } else if (Singleton<GV>.Instance.cuurentLifeBonusType == GV.LifeBonusType.LIFE && Singleton<GV>.Instance.BonusOrChanceInProgress) {
                 Singleton<GV>.Instance.chances++;
                 Singleton<GV>.Instance.updateChaances = true;
                 Singleton<GV>.Instance.BonusOrChanceInProgress = false;
@@ -333,7 +331,7 @@ public class LifeBonus : MonoBehaviour {
             tempVec3.x = 2000f;
             trans.transform.localPosition = tempVec3;
             StartCoroutine(DestroyAfterSomeTime());
-            LeanTween.cancel(base.gameObject);
+            LeanTween.cancel(gameObject);
             tempVec3 = gameObject.transform.position;
             tempVec3.x = 2000f;
             gameObject.transform.position = tempVec3;
