@@ -40,11 +40,9 @@ public class AdvanceAntBee : MonoBehaviour {
 	/// </summary>
 	void DirectionalPlacer(Vector3 pt)
 	{
-		Vector3 previousPoint = Vector3.zero;
-		previousPoint.x = 0;
-		previousPoint.y = 0; 
+		Vector3 centre = Vector3.zero;
 		gameObject.transform.position = pt;
-		float angle = Mathf.Atan2(previousPoint.x-pt.x, previousPoint.y-pt.y) * Mathf.Rad2Deg;
+		float angle = Mathf.Atan2(centre.x-pt.x, centre.y-pt.y) * Mathf.Rad2Deg;
         tempVec3 = gameObject.transform.rotation.eulerAngles;
 		angle *= -1f;
 		tempVec3.z = angle+180;

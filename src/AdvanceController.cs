@@ -498,12 +498,12 @@ public class AdvanceController : MonoBehaviour {
 		CalculateCircularPoint();
 		
 		
-		int tDIce = Random.Range(1, 101);
+		int dice = Random.Range(1, 101);
 		// Values 1 to 79 out of 1 to 100.
-		if(tDIce < 80)
+		if(dice < 80)
 		{
-			int tDIceLB = Random.Range(1, 101);
-			if((Singleton<GV>.Instance.level == 1) && (tDIceLB < 16))
+			int bonusDice = Random.Range(1, 101);
+			if((Singleton<GV>.Instance.level == 1) && (bonusDice < 16))
 			{
 				
 				if(Random.Range(1,3) > 1)
@@ -522,7 +522,7 @@ public class AdvanceController : MonoBehaviour {
 				
 			}
 			
-			else if((Singleton<GV>.Instance.level == 2) && (tDIceLB < 20))
+			else if((Singleton<GV>.Instance.level == 2) && (bonusDice < 20))
 			{
 				if(Random.Range(1,3) > 1)
 				{
@@ -538,7 +538,7 @@ public class AdvanceController : MonoBehaviour {
 				}
 			}
 			
-			else if((Singleton<GV>.Instance.level > 3) && (tDIceLB < 26))
+			else if((Singleton<GV>.Instance.level > 3) && (bonusDice < 26))
 			{
 				int tempRand = Random.Range(1, 4);
 				if(tempRand == 1)
@@ -564,26 +564,26 @@ public class AdvanceController : MonoBehaviour {
 		else
 		{
 			// The lower the chances, the likelier an extra life: 10% at 4 up to 40% at 1.
-			int tDIceLife = Random.Range(1, 101);
-			if((Singleton<GV>.Instance.chances == 4) && (tDIceLife < 11))			//10%
+			int lifeDice = Random.Range(1, 101);
+			if((Singleton<GV>.Instance.chances == 4) && (lifeDice < 11))			//10%
 			{
 				Singleton<GV>.Instance.cuurentLifeBonusType = GV.LifeBonusType.LIFE;
 				Instantiate(LifeBonus, new Vector3(0,0,0), Quaternion.identity);
 				Singleton<GV>.Instance.BonusOrChanceInProgress = true;
 			}
-			else if((Singleton<GV>.Instance.chances == 3) && (tDIceLife < 21))		//20%
+			else if((Singleton<GV>.Instance.chances == 3) && (lifeDice < 21))		//20%
 			{
 				Singleton<GV>.Instance.cuurentLifeBonusType = GV.LifeBonusType.LIFE;
 				Instantiate(LifeBonus, new Vector3(0,0,0), Quaternion.identity);
 				Singleton<GV>.Instance.BonusOrChanceInProgress = true;
 			}
-			else if((Singleton<GV>.Instance.chances == 2) && (tDIceLife < 31))		//30%
+			else if((Singleton<GV>.Instance.chances == 2) && (lifeDice < 31))		//30%
 			{
 				Singleton<GV>.Instance.cuurentLifeBonusType = GV.LifeBonusType.LIFE;
 				Instantiate(LifeBonus, new Vector3(0,0,0), Quaternion.identity);
 				Singleton<GV>.Instance.BonusOrChanceInProgress = true;
 			}
-			else if((Singleton<GV>.Instance.chances == 1) && (tDIceLife < 41))		//40%
+			else if((Singleton<GV>.Instance.chances == 1) && (lifeDice < 41))		//40%
 			{
 				Singleton<GV>.Instance.cuurentLifeBonusType = GV.LifeBonusType.LIFE;
 				Instantiate(LifeBonus, new Vector3(0,0,0), Quaternion.identity);

@@ -22,7 +22,7 @@ public class GV:Singleton<GV>
     //for y of big ant
     public float _rotation;
     //for leder ant rotation
-    public float __ax;//tringle origion
+    public float __ax;//spawn point on the advance circle
     public float __ay;
     /// <summary>
     /// Cleared when a touch on a small ant or bee is released.

@@ -130,22 +130,22 @@ public class mainController : MonoBehaviour {
 		// Phase 1 picks one of 15 moves at random, retries once on a repeat, then falls back to
 		// the first unused move in order. Each move runs at most once per level because its done
 		// flag is set before the move starts.
-		int temp = Random.Range(0,15);
+		int moveIndex = Random.Range(0,15);
 		
 		if (Singleton<GV>.Instance.phase==1) {
-			if (!phase1MoveDone[temp]){
-				phase1MoveDone[temp]=true;
+			if (!phase1MoveDone[moveIndex]){
+				phase1MoveDone[moveIndex]=true;
 				// The move method is found by name through Invoke, so the names M1_1..M15_1,
 				// M1_2..M5_2 and M1_3..M10_3 must exist exactly as spelled. A renamed method is
 				// not a compile error, and the move would simply never run.
-				Invoke("M"+(temp+1)+"_1",0);
+				Invoke("M"+(moveIndex+1)+"_1",0);
 			}
 			else {
-				temp = Random.Range(0,15);//try again
+				moveIndex = Random.Range(0,15);//try again
 				
-				if (!phase1MoveDone[temp]){
-					phase1MoveDone[temp]=true;
-					Invoke("M"+(temp+1)+"_1",0);
+				if (!phase1MoveDone[moveIndex]){
+					phase1MoveDone[moveIndex]=true;
+					Invoke("M"+(moveIndex+1)+"_1",0);
 				}
 				else {
 					for(int i = 0;i<15;i++){
@@ -166,18 +166,18 @@ public class mainController : MonoBehaviour {
 		else if (Singleton<GV>.Instance.phase==2){
 			// Random.Range with ints excludes the upper bound, so this gives 0..4 for the five
 			// phase 2 moves. M6_2..M10_2 are never picked here.
-			temp = Random.Range(0,5);//for 5 moves of phase 2
+			moveIndex = Random.Range(0,5);//for 5 moves of phase 2
 			
-			if (!phase2MoveDone[temp]){
-				phase2MoveDone[temp]=true;
-				Invoke("M"+(temp+1)+"_2",0);
+			if (!phase2MoveDone[moveIndex]){
+				phase2MoveDone[moveIndex]=true;
+				Invoke("M"+(moveIndex+1)+"_2",0);
 			}
 			else {
-				temp = Random.Range(0,5);//try again
+				moveIndex = Random.Range(0,5);//try again
 				
-				if (!phase2MoveDone[temp]){
-					phase2MoveDone[temp]=true;
-					Invoke("M"+(temp+1)+"_2",0);
+				if (!phase2MoveDone[moveIndex]){
+					phase2MoveDone[moveIndex]=true;
+					Invoke("M"+(moveIndex+1)+"_2",0);
 				}
 				else {
 					for(int i = 0;i<5;i++){
@@ -212,18 +212,18 @@ public class mainController : MonoBehaviour {
 			}
 		}
 		else if (Singleton<GV>.Instance.phase==3){
-			temp = Random.Range(0,10);
+			moveIndex = Random.Range(0,10);
 			
-			if (!phase3MoveDone[temp]){
-				phase3MoveDone[temp]=true;
-				Invoke("M"+(temp+1)+"_3",0);
+			if (!phase3MoveDone[moveIndex]){
+				phase3MoveDone[moveIndex]=true;
+				Invoke("M"+(moveIndex+1)+"_3",0);
 			}
 			else {
-				temp = Random.Range(0,10);//try again
+				moveIndex = Random.Range(0,10);//try again
 				
-				if (!phase3MoveDone[temp]){
-					phase3MoveDone[temp]=true;
-					Invoke("M"+(temp+1)+"_3",0);
+				if (!phase3MoveDone[moveIndex]){
+					phase3MoveDone[moveIndex]=true;
+					Invoke("M"+(moveIndex+1)+"_3",0);
 				}
 				else {
 					for(int i = 0;i<10;i++){
@@ -300,20 +300,20 @@ public class mainController : MonoBehaviour {
 			else if (Singleton<GV>.Instance.level>3 && y<26)
 			{
 				// Gives 1..3, so each of the three bonus sizes is equally likely.
-				int temppp=Random.Range(1,4);
-				if (temppp==1)
+				int bonusSize=Random.Range(1,4);
+				if (bonusSize==1)
 				{
 					Singleton<GV>.Instance.cuurentLifeBonusType=GV.LifeBonusType.TWENTYFIVE;
 					Instantiate(LifeBonus,new Vector3(0,0,0),Quaternion.identity);
 					Singleton<GV>.Instance.BonusOrChanceInProgress=true;
 				}
-				else if (temppp==2)
+				else if (bonusSize==2)
 				{
 					Singleton<GV>.Instance.cuurentLifeBonusType=GV.LifeBonusType.FIFTY;
 					Instantiate(LifeBonus,new Vector3(0,0,0),Quaternion.identity);
 					Singleton<GV>.Instance.BonusOrChanceInProgress=true;
 				}
-				else if (temppp==3)
+				else if (bonusSize==3)
 				{
 					Singleton<GV>.Instance.cuurentLifeBonusType=GV.LifeBonusType.HUNDRED;
 					Instantiate(LifeBonus,new Vector3(0,0,0),Quaternion.identity);

@@ -101,8 +101,7 @@ public class showAds : MonoBehaviour {
 			// With no stored date, the default is the current time, so Difference is zero and the
 			// popup opens and stores today's date. A date stored 8 days ago gives Days 8, which
 			// also opens the popup and stores today's date.
-			long temp = Convert.ToInt64(PlayerPrefs.GetString("sysString", curDate.ToBinary().ToString()));
-			DateTime oldDate =  DateTime.FromBinary(temp);
+			DateTime oldDate = DateTime.FromBinary(Convert.ToInt64(PlayerPrefs.GetString("sysString", curDate.ToBinary().ToString())));
 			TimeSpan Difference=(curDate.Subtract(oldDate));
 			if (Difference.Days>7 || Difference.Ticks==0)
 			{
