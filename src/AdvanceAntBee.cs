@@ -48,7 +48,7 @@ public class AdvanceAntBee : MonoBehaviour {
 		tempVec3.z = angle+180;
 		gameObject.transform.rotation = Quaternion.Euler(tempVec3);
 		// Only x and y of endVec3 change, so the creature keeps its z while moving.
-		LeanTween.move(gameObject, endVec3, tfd(0.6f)).setOnComplete(MovementCompleted);
+		LeanTween.move(gameObject, endVec3, timeForDistance(0.6f)).setOnComplete(MovementCompleted);
 	}
 	
 	/// <summary>
@@ -71,7 +71,7 @@ public class AdvanceAntBee : MonoBehaviour {
 	/// about 0.42. From level 5 on it is (0.8 - (level-3)/10) * 0.6, so level 5 gives 0.36 and
 	/// level 6 gives 0.3. From level 10 on it stays at level 10's 0.06.
 	/// </summary>
-	float tfd(float dist)
+	float timeForDistance(float dist)
 	{
 		if(Singleton<GV>.Instance.level == 1)
 			return 2f*dist;

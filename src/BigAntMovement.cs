@@ -39,7 +39,7 @@ public class BigAntMovement : MonoBehaviour
     /// Turns a distance into a tween duration by level. Example: starting at y 1.6, (1.6 + 1.2) *
     /// 1.8 = 5.04, so level 1 takes 10.08 s and level 2 about 6.05 s.
     /// </summary>
-    private float tfd(float dist)
+    private float timeForDistance(float dist)
     {
         if (Singleton<GV>.Instance.level == 1)
             return 2 * dist;
@@ -141,7 +141,7 @@ public class BigAntMovement : MonoBehaviour
         // A 240 s value tween used only as a per-frame callback to turn the sprite toward its
         // direction of travel.
         LeanTween.value(gameObject, HMSZicZacUpdateValueCallback, 0, 1, 240);
-        LeanTween.moveY(gameObject, -1.6f, tfd((gameObject.transform.position.y + 1.2f) * 1.8f)).setOnComplete(MSBigAntCompletingMotion).setDelay(.1f);
+        LeanTween.moveY(gameObject, -1.6f, timeForDistance((gameObject.transform.position.y + 1.2f) * 1.8f)).setOnComplete(MSBigAntCompletingMotion).setDelay(.1f);
         if (gameObject.transform.position.x < .44f)
         {
             // Near-instant snap to one edge, whose completion starts the endless left and right

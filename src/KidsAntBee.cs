@@ -23,7 +23,7 @@ public class KidsAntBee : MonoBehaviour
         // Marker object moved under the finger; touching it kills ants through OnTriggerEnter.
         trans = GameObject.Find("Sprite_Trans");
         LeanTween.value(gameObject, HMSZicZacUpdateValueCallback, 0, 1, 240);
-        LeanTween.moveY(gameObject, -1.6f, tfd((gameObject.transform.position.y + 1.2f) * 1.8f)).setOnComplete(KidsCompletingMotion).setDelay(.1f);
+        LeanTween.moveY(gameObject, -1.6f, timeForDistance((gameObject.transform.position.y + 1.2f) * 1.8f)).setOnComplete(KidsCompletingMotion).setDelay(.1f);
         straight = false;
         // 1 to 3: zigzag starting right, zigzag starting left, or a straight fall.
         int ran = Random.Range(1, 4);
@@ -41,10 +41,10 @@ public class KidsAntBee : MonoBehaviour
             // Cancels the tweens started above, including the rotation callback, before the
             // straight fall; the distance factor is 1 instead of 1.8, so it falls faster.
             LeanTween.cancel(gameObject);
-            LeanTween.moveY(gameObject, -1.6f, tfd((gameObject.transform.position.y + 1.2f) * 1f)).setOnComplete(KidsCompletingMotion).setDelay(.1f);
+            LeanTween.moveY(gameObject, -1.6f, timeForDistance((gameObject.transform.position.y + 1.2f) * 1f)).setOnComplete(KidsCompletingMotion).setDelay(.1f);
         }
 	}
-    private float tfd(float dist)
+    private float timeForDistance(float dist)
     {
         if (Singleton<GV>.Instance.level == 1)
             return 2 * dist;

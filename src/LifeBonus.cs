@@ -101,10 +101,10 @@ public class LifeBonus : MonoBehaviour {
 
     private void StartMove() {
         // Fall time scales with the distance left to y = -1.2: from y = 1.6 that is 2.8 * 0.9 =
-        // 2.52 before tfd, so level 1 takes 5.04 s. The fall's completion is the only path to
-        // LifeBonusReachedAtBottom, so LeanTween.cancel on this object also prevents the bottom
-        // handler after a catch.
-        LeanTween.moveY(gameObject, -1.2f, tfd((gameObject.transform.position.y + 1.2f) * 0.9f)).setOnComplete(LifeBonusReachedAtBottom);
+        // 2.52 before timeForDistance, so level 1 takes 5.04 s. The fall's completion is the only
+        // path to LifeBonusReachedAtBottom, so LeanTween.cancel on this object also prevents the
+        // bottom handler after a catch.
+        LeanTween.moveY(gameObject, -1.2f, timeForDistance((gameObject.transform.position.y + 1.2f) * 0.9f)).setOnComplete(LifeBonusReachedAtBottom);
 
         // Sway first toward the far side, so the first leg never has zero length.
         if (gameObject.transform.position.x > 0f) {
@@ -120,12 +120,12 @@ public class LifeBonus : MonoBehaviour {
         // Duration is proportional to the distance still to cover to x = 0.46, so a sway that
         // starts mid-screen is shorter than a full one. Each sway's completion starts the opposite
         // sway, so the swaying only ends through LeanTween.cancel.
-        LeanTween.moveX(gameObject, 0.46f, tfd((gameObject.transform.position.x - 0.46f) * -0.8f))
+        LeanTween.moveX(gameObject, 0.46f, timeForDistance((gameObject.transform.position.x - 0.46f) * -0.8f))
             .setOnComplete(MoveLeft).setEase(LeanTweenType.easeInOutSine);
     }
 
     private void MoveLeft() {
-        LeanTween.moveX(gameObject, -0.46f, tfd((gameObject.transform.position.x + 0.46f) * 0.8f))
+        LeanTween.moveX(gameObject, -0.46f, timeForDistance((gameObject.transform.position.x + 0.46f) * 0.8f))
             .setOnComplete(MoveRight).setEase(LeanTweenType.easeInOutSine);
     }
 
@@ -143,7 +143,7 @@ public class LifeBonus : MonoBehaviour {
     /// Converts a distance into a tween duration for the current level; a smaller factor means a
     /// faster motion. Levels 1 to 4 use fixed factors of 2, 1.2, 0.8 and 0.7.
     /// </summary>
-    private float tfd(float dist) {
+    private float timeForDistance(float dist) {
         if (Singleton<GV>.Instance.level == 1) {
             return 2f * dist;
         } else if (Singleton<GV>.Instance.level == 2) {

@@ -161,9 +161,9 @@ public class LifeBonus_Centre : MonoBehaviour {
 	
 	void StartMove()
 	{
-		// The tween ends at world origin. Its length comes from tfd, so at level 1 the fall lasts
-		// 2 × 0.648 = 1.296 seconds.
-		LeanTween.move(this.gameObject, Vector3.zero, tfd(0.648f)).setOnComplete(LifeBonusReachedAtBottom);
+		// The tween ends at world origin. Its length comes from timeForDistance, so at level 1 the
+		// fall lasts 2 × 0.648 = 1.296 seconds.
+		LeanTween.move(this.gameObject, Vector3.zero, timeForDistance(0.648f)).setOnComplete(LifeBonusReachedAtBottom);
 		StartBlinking();
 	}
 
@@ -188,7 +188,7 @@ public class LifeBonus_Centre : MonoBehaviour {
     /// factors 2, 1.2, about 0.8 and about 0.7. Above that the factor is 0.8 − (level − 3)/10, so
     /// level 5 gives 0.6 × 0.648 ≈ 0.389 seconds, and from level 10 on the factor stays at 0.1.
     /// </summary>
-    private float tfd(float dist)
+    private float timeForDistance(float dist)
     {
         if (Singleton<GV>.Instance.level == 1)
             return 2 * dist;

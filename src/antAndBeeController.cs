@@ -960,7 +960,7 @@ public class antAndBeeController : MonoBehaviour
 		/// is 0.8 - (level - 3) / 10, because /1.2 and *1.2 cancel. Level 5 gives 0.6 and level 10
 		/// gives 0.1, with 0.1 less per level. Example: level 1 and a 0.36 drop takes 0.72 s.
 		/// </summary>
-		float tfd (float dist)
+		float timeForDistance (float dist)
 		{
 				if (Singleton <GV>.Instance.level == 1) {
 						return 2 * dist;
@@ -1041,7 +1041,7 @@ public class antAndBeeController : MonoBehaviour
             MSSquareCompletingMotion ();
         } else {
 						// moveX targets an absolute x of ±0.11, not an offset from the current x.
-						LeanTween.moveX (gameObject, 0.11f, tfd (0.22f)).setOnComplete (MSSquareMoveDownR);
+						LeanTween.moveX (gameObject, 0.11f, timeForDistance (0.22f)).setOnComplete (MSSquareMoveDownR);
         }
     }
     
@@ -1051,7 +1051,7 @@ public class antAndBeeController : MonoBehaviour
         tempVec3.z = -90;
         transform.Rotate (tempVec3);
 				
-				LeanTween.moveY (gameObject, gameObject.transform.position.y - 0.36f, tfd (0.36f))
+				LeanTween.moveY (gameObject, gameObject.transform.position.y - 0.36f, timeForDistance (0.36f))
 								.setOnComplete (MSSquareMoveLeft);
     }
     
@@ -1064,7 +1064,7 @@ public class antAndBeeController : MonoBehaviour
         if (transform.position.y < -1.2f) {
             MSSquareCompletingMotion ();
         } else {
-						LeanTween.moveX (gameObject, -0.11f, tfd (0.22f)).setOnComplete (MSSquareMoveDownL);
+						LeanTween.moveX (gameObject, -0.11f, timeForDistance (0.22f)).setOnComplete (MSSquareMoveDownL);
         }
     }
     
@@ -1074,7 +1074,7 @@ public class antAndBeeController : MonoBehaviour
         tempVec3.z = 90;
         transform.Rotate (tempVec3);
 
-				LeanTween.moveY (gameObject, gameObject.transform.position.y - 0.36f, tfd (0.36f))
+				LeanTween.moveY (gameObject, gameObject.transform.position.y - 0.36f, timeForDistance (0.36f))
 								.setOnComplete (MSSqaurMoveRight);
     }
     
@@ -1125,7 +1125,7 @@ public class antAndBeeController : MonoBehaviour
         }
 
 				// Example: level 1 gives 2 × 2.4 × 1.1 = 5.28 s to fall from 1.2 to -1.2.
-				LeanTween.moveY (gameObject, -1.2f, tfd (2.4f) * 1.1f).setOnComplete (MSSineWaveCompletingMotion);
+				LeanTween.moveY (gameObject, -1.2f, timeForDistance (2.4f) * 1.1f).setOnComplete (MSSineWaveCompletingMotion);
     }
 
     /// <summary>
@@ -1152,8 +1152,8 @@ public class antAndBeeController : MonoBehaviour
     }
 
     /// <summary>
-    /// Swing times depend only on the level, not on tfd. The quarter and half bands take
-    /// 0.8/0.74/0.68 s per swing and the full band takes twice that. Levels above 3 share the
+    /// Swing times depend only on the level, not on timeForDistance. The quarter and half bands
+    /// take 0.8/0.74/0.68 s per swing and the full band takes twice that. Levels above 3 share the
     /// level-3 time. A level below 1 matches no branch and the swing chain stops.
     /// </summary>
     void MSSineWaveMoveLeft ()
@@ -1292,7 +1292,7 @@ public class antAndBeeController : MonoBehaviour
         
 				// The zigzag finishes through MSSineWaveCompletingMotion, which has the same body
 				// as MSZicZacCompletingMotion.
-				LeanTween.moveY (gameObject, -1.2f, tfd (2.4f) * 1.1f).setOnComplete (MSSineWaveCompletingMotion);
+				LeanTween.moveY (gameObject, -1.2f, timeForDistance (2.4f) * 1.1f).setOnComplete (MSSineWaveCompletingMotion);
     }
     void MSZicZacUpdateValueCallback (float val)
     {
@@ -1419,13 +1419,13 @@ public class antAndBeeController : MonoBehaviour
 								// Duration scales with the distance left to the bottom edge.
 								// Example: y 1.2 at level 1 gives 2 × 2.4 × 1.05 = 5.04 s. Phase 2
 								// uses 1.6 instead of 1.05, so it falls more slowly.
-								LeanTween.moveY (gameObject, -1.2f, tfd((gameObject.transform.position.y + 1.2f) * 1.05f)).setOnComplete (MSSVeeCompletingMotion);
+								LeanTween.moveY (gameObject, -1.2f, timeForDistance((gameObject.transform.position.y + 1.2f) * 1.05f)).setOnComplete (MSSVeeCompletingMotion);
             }
         } else if (Singleton <GV>.Instance.phase == 2) {
             if (gameObject.name == "_10") {
                 HMSSineWaveAnimSequence ();
             } else {
-								LeanTween.moveY (gameObject, -1.2f, tfd((gameObject.transform.position.y + 1.2f) * 1.6f)).setOnComplete (MSSVeeCompletingMotion);
+								LeanTween.moveY (gameObject, -1.2f, timeForDistance((gameObject.transform.position.y + 1.2f) * 1.6f)).setOnComplete (MSSVeeCompletingMotion);
             }
         }
     }
@@ -1457,13 +1457,13 @@ public class antAndBeeController : MonoBehaviour
         LeanTween.value (gameObject, HMSSineWaveUpdateValueCallback, 0f, 1f, 240);
 	   
         if (Singleton <GV>.Instance.level == 1) {
-            LeanTween.moveY (gameObject, -1.2f, tfd((gameObject.transform.position.y + 1.2f) * 1.05f))
+            LeanTween.moveY (gameObject, -1.2f, timeForDistance((gameObject.transform.position.y + 1.2f) * 1.05f))
                 .setOnComplete (HMSSineWaveCompletingMotion);
         } else if (Singleton <GV>.Instance.level == 2) {
-            LeanTween.moveY (gameObject, -1.2f, tfd((gameObject.transform.position.y + 1.2f) * 1.05f))
+            LeanTween.moveY (gameObject, -1.2f, timeForDistance((gameObject.transform.position.y + 1.2f) * 1.05f))
                 .setOnComplete (HMSSineWaveCompletingMotion);
         } else if (Singleton <GV>.Instance.level >= 3) {
-            LeanTween.moveY (gameObject, -1.2f, tfd((gameObject.transform.position.y + 1.2f) * 1.05f))
+            LeanTween.moveY (gameObject, -1.2f, timeForDistance((gameObject.transform.position.y + 1.2f) * 1.05f))
                 .setOnComplete (HMSSineWaveCompletingMotion);
         }
         
@@ -1542,7 +1542,7 @@ public class antAndBeeController : MonoBehaviour
     /// </summary>
     void MSHalfClockMotion ()
     {
-				LeanTween.moveY (gameObject, -1.2f, tfd((gameObject.transform.position.y + 1.2f) * 1.05f)).setOnComplete (MSHalfClockCompletingMotion);
+				LeanTween.moveY (gameObject, -1.2f, timeForDistance((gameObject.transform.position.y + 1.2f) * 1.05f)).setOnComplete (MSHalfClockCompletingMotion);
 	   
         // Exact float compare against _x. It works because PositioningOnStartup copied _x
         // unchanged for the left column. Left-column objects start by turning right and the others
@@ -1587,12 +1587,12 @@ public class antAndBeeController : MonoBehaviour
     /// </summary>
     void FullCrossMotion ()
     {
-				LeanTween.moveY (gameObject, -1.2f, tfd((gameObject.transform.position.y + 1.2f) * 1.1f)).setOnComplete (MSFullCrossCompletingMotion);
+				LeanTween.moveY (gameObject, -1.2f, timeForDistance((gameObject.transform.position.y + 1.2f) * 1.1f)).setOnComplete (MSFullCrossCompletingMotion);
         
         if (gameObject.transform.position.x > 0) {
-						LeanTween.moveX (gameObject, -0.5f, tfd(gameObject.transform.position.y + 1.6f));
+						LeanTween.moveX (gameObject, -0.5f, timeForDistance(gameObject.transform.position.y + 1.6f));
         } else {
-						LeanTween.moveX (gameObject, 0.5f, tfd(gameObject.transform.position.y + 1.6f));
+						LeanTween.moveX (gameObject, 0.5f, timeForDistance(gameObject.transform.position.y + 1.6f));
         }
 
         LeanTween.value (gameObject, MSFullCrossUpdateValueCallback, 0f, 1f, 240f);
@@ -1641,7 +1641,7 @@ public class antAndBeeController : MonoBehaviour
         if (gameObject.name == "11") {
             HMSSpiralMove ();
         } else {
-						LeanTween.moveY (gameObject, -1.2f, tfd((gameObject.transform.position.y + 1.2f) * 1.1f))
+						LeanTween.moveY (gameObject, -1.2f, timeForDistance((gameObject.transform.position.y + 1.2f) * 1.1f))
 										.setOnComplete (MSSmallStraightRainCompletingMotion);
         }
     }
@@ -1685,7 +1685,7 @@ public class antAndBeeController : MonoBehaviour
         tempVec3.z = 90;
         gameObject.transform.Rotate (tempVec3);
         
-        LeanTween.moveY (tmpObj, -1.2f, tfd(3.08f)).setOnComplete (HMSViralCompletingMotion);
+        LeanTween.moveY (tmpObj, -1.2f, timeForDistance(3.08f)).setOnComplete (HMSViralCompletingMotion);
         LeanTween.value (gameObject, HMSViralUpdateValueCallback, 0f, 1f, 240f);
     }
     
@@ -1707,7 +1707,7 @@ public class antAndBeeController : MonoBehaviour
     /// </summary>
     void MSTelePortAnimSequence ()
     {
-				LeanTween.moveY (gameObject, 0.4f, tfd((gameObject.transform.position.y - 0.4f) * 1.1f)).setOnComplete (MSTelePortSecondTween);
+				LeanTween.moveY (gameObject, 0.4f, timeForDistance((gameObject.transform.position.y - 0.4f) * 1.1f)).setOnComplete (MSTelePortSecondTween);
     }
     
     /// <summary>
@@ -1716,13 +1716,13 @@ public class antAndBeeController : MonoBehaviour
     void MSTelePortSecondTween ()
     {
         gameObject.SetActive (false);
-				LeanTween.moveY (gameObject, -0.1f, tfd(0.55f)).setOnComplete (MSTelePortThirdTween);
+				LeanTween.moveY (gameObject, -0.1f, timeForDistance(0.55f)).setOnComplete (MSTelePortThirdTween);
     }
 
     void MSTelePortThirdTween ()
     {
         gameObject.SetActive (true);
-				LeanTween.moveY (gameObject, -1.2f, tfd(1.21f)).setOnComplete (MSTelePortCompletingMotion);
+				LeanTween.moveY (gameObject, -1.2f, timeForDistance(1.21f)).setOnComplete (MSTelePortCompletingMotion);
     }
 
     void MSTelePortCompletingMotion ()
@@ -1744,7 +1744,7 @@ public class antAndBeeController : MonoBehaviour
 
     void MSThreeDiamonds ()
     {
-				LeanTween.moveY (gameObject, -1.2f, tfd(gameObject.transform.position.y + 1.2f)).setOnComplete (MSThreeDiamondsCompletingMotion);
+				LeanTween.moveY (gameObject, -1.2f, timeForDistance(gameObject.transform.position.y + 1.2f)).setOnComplete (MSThreeDiamondsCompletingMotion);
     }
     
     void MSThreeDiamondsCompletingMotion ()
@@ -1766,7 +1766,7 @@ public class antAndBeeController : MonoBehaviour
 
     void MSFourFlowers ()
     {
-				LeanTween.moveY (gameObject, -1.2f, tfd(gameObject.transform.position.y + 1.2f)).setOnComplete (MSFourFlowersCompletingMotion);
+				LeanTween.moveY (gameObject, -1.2f, timeForDistance(gameObject.transform.position.y + 1.2f)).setOnComplete (MSFourFlowersCompletingMotion);
     }
     
     void MSFourFlowersCompletingMotion ()
@@ -1788,11 +1788,11 @@ public class antAndBeeController : MonoBehaviour
     
     /// <summary>
     /// Two interleaved columns falling straight down. The 1.05 factor slows them slightly compared
-    /// with a plain tfd of the distance.
+    /// with a plain timeForDistance of the distance.
     /// </summary>
     void MSTwoColums ()
     {
-				LeanTween.moveY (gameObject, -1.2f, tfd((gameObject.transform.position.y + 1.2f) * 1.05f)).setOnComplete (MSTwoColumsCompletingMotion);
+				LeanTween.moveY (gameObject, -1.2f, timeForDistance((gameObject.transform.position.y + 1.2f) * 1.05f)).setOnComplete (MSTwoColumsCompletingMotion);
     }
     
     void MSTwoColumsCompletingMotion ()
@@ -1817,7 +1817,7 @@ public class antAndBeeController : MonoBehaviour
     /// </summary>
     void MSBallToSundi ()
     {
-				LeanTween.moveY (gameObject, -1.2f, tfd((gameObject.transform.position.y + 1.2f) * 1.25f)).setOnComplete (MSBallToSundiCompletingMotion);
+				LeanTween.moveY (gameObject, -1.2f, timeForDistance((gameObject.transform.position.y + 1.2f) * 1.25f)).setOnComplete (MSBallToSundiCompletingMotion);
     }
     
     void MSBallToSundiCompletingMotion ()
@@ -1839,26 +1839,26 @@ public class antAndBeeController : MonoBehaviour
 	
     /// <summary>
     /// Falls to 0.4, jumps back up to 0.8, then drops to -0.2 and on to -1.2. The leg durations are
-    /// tfd of each leg's length, so speed is constant at a given level.
+    /// timeForDistance of each leg's length, so speed is constant at a given level.
     /// </summary>
     void MSForwardReverseTeleport ()
     {
-				LeanTween.moveY (gameObject, 0.4f, tfd((gameObject.transform.position.y - 0.4f) * 1.2f)).setOnComplete (MSForwardReverseBoostSecondTween);
+				LeanTween.moveY (gameObject, 0.4f, timeForDistance((gameObject.transform.position.y - 0.4f) * 1.2f)).setOnComplete (MSForwardReverseBoostSecondTween);
     }
     
     void MSForwardReverseBoostSecondTween ()
     {
-        LeanTween.moveY (gameObject, 0.8f, tfd(0.24000001f)).setOnComplete (MSForwardReverseBoostThirdTween);
+        LeanTween.moveY (gameObject, 0.8f, timeForDistance(0.24000001f)).setOnComplete (MSForwardReverseBoostThirdTween);
     }
     
     void MSForwardReverseBoostThirdTween ()
     {
-        LeanTween.moveY (gameObject, -0.2f, tfd(0.40000004f)).setOnComplete (MSForwardReverseBoostFourthTween);
+        LeanTween.moveY (gameObject, -0.2f, timeForDistance(0.40000004f)).setOnComplete (MSForwardReverseBoostFourthTween);
     }
     
     void MSForwardReverseBoostFourthTween ()
     {
-				LeanTween.moveY (gameObject, -1.2f, tfd(1.2f)).setOnComplete (MSForwardReverseBoostCompletingMotion);
+				LeanTween.moveY (gameObject, -1.2f, timeForDistance(1.2f)).setOnComplete (MSForwardReverseBoostCompletingMotion);
     }
     
     void MSForwardReverseBoostCompletingMotion ()
@@ -1887,11 +1887,11 @@ public class antAndBeeController : MonoBehaviour
         if (gameObject.name == "7") {
             HMSZicZacAnimSequence ();
         } else if (gameObject.name == "1" || gameObject.name == "2") {
-            LeanTween.moveY (gameObject, 0.0f, tfd(gameObject.transform.position.y * 1.1f)).setOnComplete (MSRoundClockStaticReachedInCentre);
+            LeanTween.moveY (gameObject, 0.0f, timeForDistance(gameObject.transform.position.y * 1.1f)).setOnComplete (MSRoundClockStaticReachedInCentre);
         } else if (gameObject.name == "3" || gameObject.name == "4") {
-            LeanTween.moveY (gameObject, 0.2f, tfd((gameObject.transform.position.y - 0.2f) * 1.1f)).setOnComplete (MSRoundClockStaticReachedInCentre);
+            LeanTween.moveY (gameObject, 0.2f, timeForDistance((gameObject.transform.position.y - 0.2f) * 1.1f)).setOnComplete (MSRoundClockStaticReachedInCentre);
         } else if (gameObject.name == "5" || gameObject.name == "6") {
-            LeanTween.moveY (gameObject, 0.4f, tfd((gameObject.transform.position.y - 0.4f) * 1.1f)).setOnComplete (MSRoundClockStaticReachedInCentre);
+            LeanTween.moveY (gameObject, 0.4f, timeForDistance((gameObject.transform.position.y - 0.4f) * 1.1f)).setOnComplete (MSRoundClockStaticReachedInCentre);
         }
     }
     
@@ -1903,11 +1903,11 @@ public class antAndBeeController : MonoBehaviour
     void MSRoundClockStaticGetRotated ()
     {
         if (gameObject.name == "1" || gameObject.name == "2") {
-						LeanTween.moveY (gameObject, -1.2f, tfd((gameObject.transform.position.y + 1.2f) * 1.1f)).setOnComplete (MSRoundClockStaticCompletingMotion);
+						LeanTween.moveY (gameObject, -1.2f, timeForDistance((gameObject.transform.position.y + 1.2f) * 1.1f)).setOnComplete (MSRoundClockStaticCompletingMotion);
         } else if (gameObject.name == "3" || gameObject.name == "4") {
-						LeanTween.moveY (gameObject, -1.2f, tfd((gameObject.transform.position.y + 1.2f) * 1.1f)).setOnComplete (MSRoundClockStaticCompletingMotion);
+						LeanTween.moveY (gameObject, -1.2f, timeForDistance((gameObject.transform.position.y + 1.2f) * 1.1f)).setOnComplete (MSRoundClockStaticCompletingMotion);
         } else if (gameObject.name == "5" || gameObject.name == "6") {
-						LeanTween.moveY (gameObject, -1.2f, tfd((gameObject.transform.position.y + 1.2f) * 1.1f)).setOnComplete (MSRoundClockStaticCompletingMotion);
+						LeanTween.moveY (gameObject, -1.2f, timeForDistance((gameObject.transform.position.y + 1.2f) * 1.1f)).setOnComplete (MSRoundClockStaticCompletingMotion);
         }
     }
     
@@ -1937,7 +1937,7 @@ public class antAndBeeController : MonoBehaviour
         LeanTween.value (gameObject, HMSZicZacUpdateValueCallback, 0.0f, 1.0f, 240);
 
 				// Example: level 1 gives 2 × 2.64 × 1.1 ≈ 5.81 s.
-				LeanTween.moveY (gameObject, -1.2f, tfd(2.64f) * 1.1f).setOnComplete (MSSineWaveCompletingMotion);
+				LeanTween.moveY (gameObject, -1.2f, timeForDistance(2.64f) * 1.1f).setOnComplete (MSSineWaveCompletingMotion);
 		
         LeanTween.moveX (gameObject, 0.44f, 0.001f).setOnComplete (HMSZicZacMoveLeft);
     }
@@ -2052,7 +2052,7 @@ public class antAndBeeController : MonoBehaviour
                 }
             }
         } else {
-						LeanTween.moveY (tmpObj, -1.2f, tfd(2.4f)).setOnComplete (MSViralCompletingMotion);
+						LeanTween.moveY (tmpObj, -1.2f, timeForDistance(2.4f)).setOnComplete (MSViralCompletingMotion);
         }               
         LeanTween.value (gameObject, MSViralUpdateValueCallback, 0.0f, 1.0f, 240f);
     }
@@ -2105,7 +2105,7 @@ public class antAndBeeController : MonoBehaviour
     void MSSpiralCircularMove ()
     {
         if (gameObject.name == "4" || gameObject.name == "5" || gameObject.name == "6") {
-						LeanTween.moveY (gameObject, -1.2f, tfd(2.4f)).setOnComplete (MSSpiralCircularCompletingMotion);
+						LeanTween.moveY (gameObject, -1.2f, timeForDistance(2.4f)).setOnComplete (MSSpiralCircularCompletingMotion);
         } else {
             tmpObj = new GameObject ();
             tempVec3 = gameObject.transform.position;
@@ -2116,7 +2116,7 @@ public class antAndBeeController : MonoBehaviour
             tempVec3.z = 90;
             gameObject.transform.Rotate (tempVec3);
 
-            LeanTween.moveY (tmpObj, -1.2f, tfd(2.4f)).setOnComplete (MSSpiralCircularCompletingMotion);
+            LeanTween.moveY (tmpObj, -1.2f, timeForDistance(2.4f)).setOnComplete (MSSpiralCircularCompletingMotion);
             // The value tween lasts only 6 s, so the orbit stops after 6 s even if the pivot is
             // still falling.
             LeanTween.value (gameObject, MSSpiralCircularUpdateValueCallback, 0.0f, 1.0f, 6f);
@@ -2152,7 +2152,7 @@ public class antAndBeeController : MonoBehaviour
 
     void MSBigDiamond ()
     {
-				LeanTween.moveY (gameObject, -1.2f, tfd(gameObject.transform.position.y + 1.2f))
+				LeanTween.moveY (gameObject, -1.2f, timeForDistance(gameObject.transform.position.y + 1.2f))
 										.setOnComplete (MSBigDiamondCompletingMotion);
     }
     
@@ -2180,9 +2180,9 @@ public class antAndBeeController : MonoBehaviour
     void BigAntMovement ()
     {
         if (gameObject.transform.position.y > 0) {
-						LeanTween.moveY (gameObject, -1.2f, tfd(gameObject.transform.position.y + 1.2f)).setOnComplete (MSBigAntCompletingMotion);
+						LeanTween.moveY (gameObject, -1.2f, timeForDistance(gameObject.transform.position.y + 1.2f)).setOnComplete (MSBigAntCompletingMotion);
         } else {
-						LeanTween.moveY (gameObject, -1.2f, tfd(gameObject.transform.position.y + 1.2f)).setOnComplete (MSBigAntCompletingMotion);
+						LeanTween.moveY (gameObject, -1.2f, timeForDistance(gameObject.transform.position.y + 1.2f)).setOnComplete (MSBigAntCompletingMotion);
         }
     }
 

@@ -71,7 +71,7 @@ public class mainController : MonoBehaviour {
 	/// is (0.96-(level-3)/10)/1.2. For example, level 5 gives 0.76/1.2 ≈ 0.633. It reaches zero at
 	/// level 12.6 and turns negative after that. Nothing shown calls this method.
 	/// </summary>
-	float tfd(float dist){
+	float timeForDistance(float dist){
 		if (Singleton<GV>.Instance.level==1)
 			return 2f*dist;
 		else if (Singleton<GV>.Instance.level==2)
@@ -404,7 +404,7 @@ public class mainController : MonoBehaviour {
 			}
 			// The delay is recomputed on each spawn, so a level change during the loop takes
 			// effect straight away.
-			yield return new WaitForSeconds(yr(0.24f));
+			yield return new WaitForSeconds(spawnDelay(0.24f));
 		}
 	}
 	
@@ -430,7 +430,7 @@ public class mainController : MonoBehaviour {
 			else if (selectedAntNo==3){
 				Instantiate(ant1,new Vector3(0,0,0),Quaternion.identity);
 			}
-			yield return new WaitForSeconds(yr(0.24f));
+			yield return new WaitForSeconds(spawnDelay(0.24f));
 		}
 	}
 	
@@ -456,7 +456,7 @@ public class mainController : MonoBehaviour {
 			else if (selectedAntNo==3){
 				Instantiate(ant1,new Vector3(0,0,0),Quaternion.identity);
 			}
-			yield return new WaitForSeconds(yr(0.24f));
+			yield return new WaitForSeconds(spawnDelay(0.24f));
 		}
 	}
 	
@@ -535,7 +535,7 @@ public class mainController : MonoBehaviour {
 				Instantiate(ant5,new Vector3(0,0,0),Quaternion.identity).name=""+(i+1);
 				Instantiate(ant5,new Vector3(0,0,0),Quaternion.identity).name=""+(i+2);
 			}
-			yield return new WaitForSeconds(yr(0.22f));
+			yield return new WaitForSeconds(spawnDelay(0.22f));
 		}
 	}
 	
@@ -769,7 +769,7 @@ public class mainController : MonoBehaviour {
 			}
 			// The delay between each bee-and-ant pair is about 2.24 s at level 1, much longer than
 			// in the other moves.
-			yield return new WaitForSeconds(yr(2.24f));
+			yield return new WaitForSeconds(spawnDelay(2.24f));
 		}
 	}
 	
@@ -796,7 +796,7 @@ public class mainController : MonoBehaviour {
 			else if (selectedAntNo==3){
 				Instantiate(ant1,new Vector3(0,0,0),Quaternion.identity);
 			}
-			yield return new WaitForSeconds(yr(0.24f));
+			yield return new WaitForSeconds(spawnDelay(0.24f));
 		}
 	}
 	
@@ -822,7 +822,7 @@ public class mainController : MonoBehaviour {
 			else if (selectedAntNo==3){
 				Instantiate(ant1,new Vector3(0,0,0),Quaternion.identity);
 			}
-			yield return new WaitForSeconds(yr(0.24f));
+			yield return new WaitForSeconds(spawnDelay(0.24f));
 		}
 	}
 	
@@ -1201,7 +1201,7 @@ public class mainController : MonoBehaviour {
 	/// 0.24 s becomes about 0.163 s at level 2, about 0.134 s at level 3, and about 0.106 s from
 	/// level 4 on.
 	/// </summary>
-	float yr(float val){
+	float spawnDelay(float val){
 		if (Singleton<GV>.Instance.level==1)
 			return val;
 		if (Singleton<GV>.Instance.level==2)
