@@ -76,7 +76,7 @@ public class MenuController : MonoBehaviour {
 			Singleton<GV>.Instance.Level_Start = false;
 			// The second page is snapped to the right edge first, so it always slides in from the
 			// right even if an earlier tween left it elsewhere.
-			setMenu2at800();
+			setMenu2atRight();
 			LeanTween.moveX(start, -1.25f, 3.2f).setEase(LeanTweenType.easeOutElastic);
 			StartCoroutine(MoveScores2());
 			StartCoroutine(MoveQuit2());
@@ -137,7 +137,7 @@ public class MenuController : MonoBehaviour {
 			
 			// Going back snaps the first page to the left edge so it slides in from the left as
 			// the second page leaves to the right.
-			setMenu1at_800();
+			setMenu1atLeft();
 			
 			LeanTween.moveX(kids, 1.25f, 3.2f).setEase(LeanTweenType.easeOutElastic);
 			StartCoroutine(MoveClassic2());
@@ -279,7 +279,7 @@ public class MenuController : MonoBehaviour {
 	/// Cancels running tweens before snapping each button, so an unfinished tween cannot pull the
 	/// button back.
 	/// </summary>
-	void setMenu2at800()
+	void setMenu2atRight()
 	{
 		LeanTween.cancel(kids);
 		tmpVec3 = kids.transform.position;
@@ -302,7 +302,7 @@ public class MenuController : MonoBehaviour {
 		menu.transform.position = tmpVec3;
 	}
 	
-	void setMenu1at_800()
+	void setMenu1atLeft()
 	{
 		LeanTween.cancel(start);
 		tmpVec3 = start.transform.position;
