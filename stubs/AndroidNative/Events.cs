@@ -24,11 +24,7 @@ public class EventDispatcher : MonoBehaviour
 	public void addEventListener(string eventName, DataEventHandlerFunction handler) { listeners.Add(new KeyValuePair<string, Delegate>(eventName, handler)); }
 
 	public void removeEventListener(string eventName, EventHandlerFunction handler) { listeners.Remove(new KeyValuePair<string, Delegate>(eventName, handler)); }
-
-	public void removeEventListener(string eventName, DataEventHandlerFunction handler)
-	{
-		listeners.Remove(new KeyValuePair<string, Delegate>(eventName, handler));
-	}
+	public void removeEventListener(string eventName, DataEventHandlerFunction handler) { listeners.Remove(new KeyValuePair<string, Delegate>(eventName, handler)); }
 
 	/// <summary>
 	/// Calls each handler of the event; a data handler gets the event with its data.
